@@ -364,20 +364,20 @@ namespace Report
 							string[]	def_datavalue2 = null;		// 情報2
 
 							// CSVファイルから読込用クラス
-							TextFieldParser	csv = new TextFieldParser(this._o.GetOpenCSVDef(), Encoding.GetEncoding(this._o.GetOpenCSV_Code()));
+							TextFieldParser	csvDef = new TextFieldParser(this._o.GetOpenCSVDef(), Encoding.GetEncoding(this._o.GetOpenCSV_Code()));
 
-							using( csv )
+							using( csvDef )
 							{
-								csv.TextFieldType = FieldType.Delimited;
-								csv.SetDelimiters(",");
-								csv.HasFieldsEnclosedInQuotes = true;
-								csv.TrimWhiteSpace = true;
+								csvDef.TextFieldType = FieldType.Delimited;
+								csvDef.SetDelimiters(",");
+								csvDef.HasFieldsEnclosedInQuotes = true;
+								csvDef.TrimWhiteSpace = true;
 
 								int row = 0;
-								while( !csv.EndOfData )
+								while( !csvDef.EndOfData )
 								{
 									// フィールドを読み込む
-									string[] csv_row = csv.ReadFields();
+									string[] csv_row = csvDef.ReadFields();
 									if( csv_row.Length > 0 )
 									{
 										if( row == 0 ){

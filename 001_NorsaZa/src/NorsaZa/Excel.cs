@@ -8,7 +8,7 @@ namespace Report {
     using System.Collections.Generic;
 
     using Report;
-    using Excel = Microsoft.Office.Interop.Excel;
+    using ExcelInterop = Microsoft.Office.Interop.Excel;
 
     public partial class ExcelApp {
         private static int _DEF_WAIT_RELEASE_COM_OBJECT             = 50;
@@ -18,11 +18,11 @@ namespace Report {
         private static int _DEF_WAIT_SAVE                           = 500;
         public delegate void eClose() ;
         public event eClose Close;
-        private Excel.Application _oApp = null;
+        private ExcelInterop.Application _oApp = null;
         private bool _fReleaseApp = false;
-        private Excel.Workbook _oAppBook = null;
+        private ExcelInterop.Workbook _oAppBook = null;
         private bool _fReleaseAppBook = false;
-        private Excel.Worksheet _oAppBookSheet = null;
+        private ExcelInterop.Worksheet _oAppBookSheet = null;
         private string _Logs = null;
         private bool _fInit = false;
         private bool _fInitBook = false;
@@ -70,7 +70,7 @@ namespace Report {
             }
             return _fInit;
         }
-        private void _Close(Excel.Workbook Wb, ref bool Cancel) {
+        private void _Close(ExcelInterop.Workbook Wb, ref bool Cancel) {
             _CloseBook(ref Cancel);
         }
         private void _CloseBook(ref bool Cancel) {
@@ -137,7 +137,7 @@ namespace Report {
             if(_fInitBook) {
                 n = (int)_oAppBook.Sheets.Count;
                 if(n >0) {
-                    foreach(Excel.Worksheet osheet in _oAppBook.Sheets) {
+                    foreach(ExcelInterop.Worksheet osheet in _oAppBook.Sheets) {
                         bool f = false;
                         if(vSheetName.Count >0) {
                             f = false;
@@ -167,7 +167,7 @@ namespace Report {
         public void SetCell(string v) {
             if(Init()) {
                 try {
-                    Excel.Range c = _oApp.ActiveCell;
+                    ExcelInterop.Range c = _oApp.ActiveCell;
                     if(c != null) {
                         c.Value = v;
                     }
@@ -205,7 +205,7 @@ namespace Report {
                     }
                     bool fSheet = true;
                     if(fSheet) {
-                        _oAppBook.ExportAsFixedFormat(Excel.XlFixedFormatType.xlTypePDF, fname, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+                        _oAppBook.ExportAsFixedFormat(ExcelInterop.XlFixedFormatType.xlTypePDF, fname, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                     }
                     int n = 0;
                     while(true) {

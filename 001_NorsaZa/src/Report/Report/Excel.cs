@@ -6,7 +6,6 @@ using Microsoft.VisualBasic;
 using System.Text.RegularExpressions;
 using System.IO;
 using System.Drawing;
-using Microsoft.WindowsAPICodePack.Shell;
 using System.Security.Cryptography;
 using OfficeOpenXml;
 using OfficeOpenXml.Style;

@@ -15,6 +15,7 @@ namespace Report
         private string? _Logs;
 
         private AppDomain? _AxDll;
+        private LorralinPcm? _AxDllLoad;
         private PcmAxLib.PcmAxHelper? _AxHelper;
         private PcmAxLib.PcmAutoProject? _AxProject;
         private PcmAxLib.PcmAutoPcmDb? _AxDatabase;
