@@ -71,10 +71,12 @@ namespace Report.Tests
         protected static ExcelPackage Book(string f) => new ExcelPackage(new FileInfo(f));
 
         /// <summary>起動オプションを付けて fMain を表示し、データ設定ダイアログが出れば 開く を押す</summary>
-        protected fMain Start(params string[] args)
+        protected fMain Start(params string[] args) => Start(true, args);
+
+        protected fMain Start(bool dialog, params string[] args)
         {
             Form = new fMain("LORRALIN Excelツール", args);
-            OnDialog<fMainDialog_Open>(d => Click(d, "btOpen"));
+            if (dialog) OnDialog<fMainDialog_Open>(d => Click(d, "btOpen"));
             Form.Show();
             WaitIdle();
             return Form;
@@ -167,6 +169,18 @@ namespace Report.Tests
         }
 
         protected static void Click(object o, string button) => Get<Button>(o, button).PerformClick();
+
+        /// <summary>ID,名前 の2行のデータと、A1=[ID] B2=[名前] のテンプレートで起動し、セルを登録する</summary>
+        protected string StartTwoRows(params string[] options)
+        {
+            string csv = Csv("data.csv", "ID,名前\n1,山田\n2,佐藤\n");
+            string xls = Template("temp.xlsx", new[] { "S1", "A1=[ID]", "B2=[名前]" });
+            string save = Directory.CreateDirectory(File("out")).FullName;
+            Start(new[] { "-FileXLS", xls, "-FileCSV", csv, "-FileCSVCodeUTF8", "-SaveDir", save, "-SaveFile", Path.Combine(save, "all.xlsx") }.Concat(options).ToArray());
+            Assign(0, "A1");
+            Assign(1, "B2");
+            return save;
+        }
 
         /// <summary>列を選び、セル名を入れて 追加</summary>
         protected void Assign(int col, string cell)

@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
@@ -136,6 +137,14 @@ namespace C1.Win.C1SuperTooltip
                 foreach (Control l in c.Controls)
                 {
                     l.BackColor = SystemColors.Info;
+                    if (l is LinkLabel link)
+                    {
+                        // a LinkLabel starts with one link over all its text: keep only the <a> ones
+                        foreach (LinkLabel.Link k in link.Links.Cast<LinkLabel.Link>().Where(k => k.LinkData == null).ToList())
+                        {
+                            link.Links.Remove(k);
+                        }
+                    }
                 }
             }
             _popup.Controls.Add(lines);

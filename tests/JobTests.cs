@@ -1,0 +1,163 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Report.Tests
+{
+    public class JobTests : FormTest
+    {
+        [Fact]
+        public void J2_J13_SavedDataSettingsOpenTheDataDirectly()
+        {
+            StartTwoRows("-SaveTypeDir");
+            OnDialog<fMainDialog_Open>(d =>
+            {
+                Get<CheckBox>(d, "iSettings").Checked = true;
+                Click(d, "btOpen");
+            });
+            Call(Form, "fMain_KeyDown", null, new KeyEventArgs(Keys.Control | Keys.O));
+            WaitIdle();
+            string config = Path.Combine(Dir, "config", "LORRALIN", "Report", "Report.exe.args.config");
+            Assert.Contains("data.csv", System.IO.File.ReadAllText(config));
+            Form.Close();
+
+            Start(false, "-Config", config);
+            Assert.Equal(2, Get<DataGridView>(Form, "iData").Rows.Count);
+            Assert.Equal("A1", Get<DataGridView>(Form, "iData").Columns[0].ToolTipText);
+        }
+
+        [Fact]
+        public void J4_CellsAreKeptInTheTemplateSettingsAndOverlapsAreRed()
+        {
+            StartTwoRows("-SaveTypeDir");
+            var data = Get<DataGridView>(Form, "iData");
+            Assert.Contains("B2", System.IO.File.ReadAllText(File("temp.config")));
+            Assert.True(Get<Button>(Form, "iMake").Enabled);
+
+            Assign(1, "A1");
+            Assert.Equal(System.Drawing.Color.PaleVioletRed, data.Columns[1].DefaultCellStyle.BackColor);
+            Assert.Equal(System.Drawing.Color.PaleVioletRed, data.Columns[0].DefaultCellStyle.BackColor);
+            Assign(1, "1A");
+            Assert.Equal(System.Drawing.Color.Red, data.Columns[1].DefaultCellStyle.BackColor);
+            Assert.Equal(System.Drawing.Color.YellowGreen, data.Columns[0].DefaultCellStyle.BackColor);
+
+            var typed = new KeyPressEventArgs('!');
+            Call(Form, "iExcelCell_KeyPress", null, typed);
+            Assert.True(typed.Handled);
+            typed = new KeyPressEventArgs('b');
+            Call(Form, "iExcelCell_KeyPress", null, typed);
+            Assert.False(typed.Handled);
+
+            Call(Form, "iData_ColumnHeader", 1);
+            Call(Form, "iExcelCellDel_Click", null, EventArgs.Empty);
+            Assert.Equal("[未設定]", data.Columns[1].ToolTipText);
+        }
+
+        [Fact]
+        public void J5_J6_CellsAreFoundInTheTemplateAndItsSheetsReadAgain()
+        {
+            string csv = Csv("data.csv", "ID,名前\n1,山田\n");
+            string xls = Template("temp.xlsx", new[] { "S1", "C3=[名前]", "D4=[ID]" });
+            Start("-FileXLS", xls, "-FileCSV", csv, "-FileCSVCodeUTF8", "-SaveTypeDir", "-SaveDir", Dir);
+            OnMessageBox("Yes");
+            Call(Form, "iExcelSheetCellFromExcel_Click", null, EventArgs.Empty);
+            WaitIdle();
+            var data = Get<DataGridView>(Form, "iData");
+            Assert.Equal("D4", data.Columns[0].ToolTipText);
+            Assert.Equal("C3", data.Columns[1].ToolTipText);
+
+            Template("temp.xlsx", new[] { "S1", "C3=[名前]" }, new[] { "S2", "A1=x" });
+            Call(Form, "iExcel_Read_Click", null, EventArgs.Empty);
+            WaitIdle();
+            Assert.Equal(2, Get<ComboBox>(Form, "iExcelSheet").Items.Count);
+        }
+
+        [Fact]
+        public void J7_CellStyleIsAppliedToTheOutput()
+        {
+            string save = StartTwoRows("-SaveTypeDir");
+            OnDialog<fMainDialog_DataStyle>(d =>
+            {
+                Get<RadioButton>(d, "iFont_Bold").Checked = true;
+                Click(d, "btSave");
+            });
+            Call(Form, "iData_CellSettings", null, new DataGridViewCellEventArgs(1, 0));
+            WaitIdle();
+            Make();
+            using (var b = Book(Path.Combine(save, "1.xlsx")))
+            {
+                Assert.True(b.Workbook.Worksheets[1].Cells["B2"].Style.Font.Bold);
+                Assert.False(b.Workbook.Worksheets[1].Cells["A1"].Style.Font.Bold);
+            }
+        }
+
+        [Fact]
+        public void J8_J9_SheetNamesFromAColumnAndPageNumbers()
+        {
+            string save = StartTwoRows("-SaveTypeFile");
+            OnDialog<fMainDialog_DataStyle>(d =>
+            {
+                Get<TextBox>(d, "iSheetName").Text = "No{ID}";
+                Get<CheckBox>(d, "iSheetPage").Checked = true;
+                Get<TextBox>(d, "iSheetPageCell").Text = "C1";
+                Get<TextBox>(d, "iSheetPageFormat").Text = "{n}/{m}";
+                Click(d, "btSave");
+            });
+            Call(Form, "iExcelSheetStyle_Click", null, EventArgs.Empty);
+            WaitIdle();
+            Make();
+            using (var b = Book(Path.Combine(save, "all.xlsx")))
+            {
+                var sheets = b.Workbook.Worksheets.Select(w => w.Name).ToList();
+                Assert.Contains("No1", sheets);
+                Assert.Contains("No2", sheets);
+                Assert.Equal("2/2", b.Workbook.Worksheets["No2"].Cells["C1"].Text);
+                Assert.Equal("佐藤", b.Workbook.Worksheets["No2"].Cells["B2"].Text);
+            }
+        }
+
+        [Fact]
+        public void J9_RangeRepeatedPerRowWithPageBreaks()
+        {
+            string save = StartTwoRows("-SaveTypeFileSheet");
+            Get<TextBox>(Form, "iExcelSheetPrintAreaRangeA").Text = "A1";
+            Get<TextBox>(Form, "iExcelSheetPrintAreaRangeB").Text = "B3";
+            Assert.True(Get<Button>(Form, "iMake").Enabled);
+            Make();
+            using (var b = Book(Path.Combine(save, "all.xlsx")))
+            {
+                var s = b.Workbook.Worksheets[1];
+                Assert.Equal("山田", s.Cells["B2"].Text);
+                Assert.Equal("佐藤", s.Cells["B5"].Text);
+                Assert.True(s.Row(3).PageBreak);
+            }
+        }
+
+        [Fact]
+        public void J9_OnlySelectedRowsAreMade()
+        {
+            string save = StartTwoRows("-SaveTypeDir");
+            Get<DataGridView>(Form, "iData").Rows[1].Selected = true;
+            Make();
+            string made = Assert.Single(Directory.GetFiles(save, "*.xlsx"));
+            using (var b = Book(made))
+            {
+                Assert.Equal("佐藤", b.Workbook.Worksheets[1].Cells["B2"].Text);
+            }
+        }
+
+        [Fact]
+        public void J15_ViewsSwitchByKeys()
+        {
+            StartTwoRows("-SaveTypeDir");
+            Call(Form, "fMain_KeyDown", null, new KeyEventArgs(Keys.Control | Keys.H));
+            var header = Get<DataGridView>(Form, "iDataHeader");
+            Assert.True(header.Visible);
+            Assert.Equal("B2", header.Rows[1].Cells[2].Value);
+            Call(Form, "fMain_KeyDown", null, new KeyEventArgs(Keys.Control | Keys.D));
+            Assert.True(Get<DataGridView>(Form, "iData").Visible);
+        }
+    }
+}
