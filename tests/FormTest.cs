@@ -182,6 +182,34 @@ namespace Report.Tests
             return save;
         }
 
+        /// <summary>表示中のヒント（C1SuperTooltip）のリンク</summary>
+        protected System.Collections.Generic.List<LinkLabel> HintLinks()
+        {
+            var tip = Get<C1.Win.C1SuperTooltip.C1SuperTooltip>(Form, "c1SuperTooltip1");
+            Form popup = Get<Form>(tip, "_popup");
+            var links = new System.Collections.Generic.List<LinkLabel>();
+            if (popup != null)
+            {
+                foreach (Control line in popup.Controls[0].Controls)
+                    links.AddRange(line.Controls.OfType<LinkLabel>());
+            }
+            return links;
+        }
+
+        protected string HintText() => string.Join("", HintLinks().Select(l => l.Text));
+
+        protected void ClickHint(string href)
+        {
+            foreach (LinkLabel l in HintLinks())
+                foreach (LinkLabel.Link k in l.Links)
+                    if ((string)k.LinkData == href)
+                    {
+                        Call(l, "OnLinkClicked", new LinkLabelLinkClickedEventArgs(k));
+                        return;
+                    }
+            throw new InvalidOperationException("no link " + href + " in " + HintText());
+        }
+
         /// <summary>列を選び、セル名を入れて 追加</summary>
         protected void Assign(int col, string cell)
         {

@@ -1,0 +1,57 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Report.Tests
+{
+    public class PdfExcelTests : FormTest
+    {
+        static string PdfText(string pdf)
+        {
+            var p = Process.Start(new ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
+            string text = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return text;
+        }
+
+        static int Pages(string pdf)
+        {
+            using (var r = new iTextSharp.text.pdf.PdfReader(pdf)) return r.NumberOfPages;
+        }
+
+        [Fact]
+        public void J10_PdfPerBookJoinedIntoOne()
+        {
+            string save = StartTwoRows("-SaveTypeDir", "-SaveFilePdfCombine");
+            Make();
+            Assert.Contains("佐藤", PdfText(Path.Combine(save, "2.pdf")));
+            Assert.Contains("山田", PdfText(Path.Combine(save, "1.pdf")));
+            Assert.Equal(2, Pages(Path.Combine(save, "@.pdf")));
+        }
+    
+        [Fact]
+        public void J11_TemplateShownInExcel()
+        {
+            StartTwoRows("-SaveTypeDir");
+            Call(Form, "iExcel_Click", null, EventArgs.Empty);
+            var app = Get<Microsoft.Office.Interop.Excel.Application>(Get<ExcelApp>(Get<mainExcel>(Form, "_oExcel"), "_pApp"), "_oApp");
+            app.ActiveSheet.get_Range("C3").Select();
+
+            Call(Form, "iData_ColumnHeader", 1);
+            Assert.Contains("[C3]", HintText());
+            ClickHint("tempCellAdd");
+            Assert.Equal("C3", Get<TextBox>(Form, "iExcelCell").Text);
+            Call(Form, "lExcelCellNameCopy_Click", null, EventArgs.Empty);
+            Assert.Equal("[名前]", app.ActiveCell.Value);
+
+            Template("temp.xlsx", new[] { "S1", "C3=[名前]" }, new[] { "S2", "A1=x" });
+            Get<Microsoft.Office.Interop.Excel.Workbook>(Get<ExcelApp>(Get<mainExcel>(Form, "_oExcel"), "_pApp"), "_oAppBook").Close();
+            Sleep(2000);
+            WaitIdle();
+            Assert.Equal(2, Get<ComboBox>(Form, "iExcelSheet").Items.Count);
+        }
+    }
+}
