@@ -1021,7 +1021,7 @@ namespace Report
                         } 
                     }
 
-                    Bitmap n_img = new Bitmap(Image.FromFile(value));
+                    Bitmap n_img = new Bitmap(Image.FromStream(new MemoryStream(File.ReadAllBytes(value))));
                     int n_imgsetWidth = n_img.Width;
                     int n_imgsetHeight = n_img.Height;
                     if (n_img.HorizontalResolution != STANDARD_DPI || n_img.VerticalResolution != STANDARD_DPI)

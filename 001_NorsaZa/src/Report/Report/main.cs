@@ -1405,7 +1405,7 @@ namespace Report
                     string[] ss=new string[n];
                     //--
                     int n1=0;
-                    if (_vData_NColUID>0&&_vData_NColUID<fpd.Length) { //出簡調：UIDが先頭にあれば[UIDを][配列の先頭に持ってくる]
+                    if (_vData_NColUID>=0&&_vData_NColUID<fpd.Length) { //出簡調：UIDが先頭にあれば[UIDを][配列の先頭に持ってくる]
                         ss[n1]=fpd[_vData_NColUID];
                         n1++;
                     }

@@ -1,0 +1,43 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Report.Tests
+{
+    public class PhotoTests : FormTest
+    {
+        [Fact]
+        public void J12_ChosenPhotoGoesIntoTheOutput()
+        {
+            string img = Directory.CreateDirectory(File("img\\10")).Parent.FullName;
+            using (var b = new Bitmap(10, 10)) b.Save(Path.Combine(img, "10", "@_@写真データ_01.JPG"), System.Drawing.Imaging.ImageFormat.Jpeg);
+            using (var b = new Bitmap(20, 30)) b.Save(Path.Combine(img, "10", "other.png"), System.Drawing.Imaging.ImageFormat.Png);
+            string csv = Csv("data.csv", "UID,名前\n10,山田\n");
+            Csv("data.csv.def", "UID,名前\n長整数型,文字型\n,\n,\n");
+            string xls = Template("temp.xlsx", new[] { "S1", "A1=x" });
+            string save = Directory.CreateDirectory(File("out")).FullName;
+            Start("-FileXLS", xls, "-FileCSVFormatHeaderTypeSystem", csv, "-FileCSVCodeUTF8", "-FileCSVImgN", "1", "-FileCSVImgSrc", "-DirIMG", img, "-SaveTypeDir", "-SaveDir", save);
+            var data = Get<DataGridView>(Form, "iData");
+            Assert.Equal("山田", data.Rows[0].Cells["名前"].Value);
+            int photo = data.Columns["@_@写真データ1"].Index;
+            Assert.EndsWith("@_@写真データ_01.JPG", (string)data.Rows[0].Cells[photo].Value);
+
+            OnDialog<fMainDialog_DataImg>(d =>
+            {
+                Get<ListBox>(d, "iList").SelectedItem = "other.png";
+                Click(d, "btOK");
+            });
+            Call(Form, "iData_Cell", null, new DataGridViewCellEventArgs(photo, 0));
+            Assign(photo, "A3");
+            Make();
+            using (var b = Book(Path.Combine(save, "10.xlsx")))
+            {
+                var pic = Assert.IsType<OfficeOpenXml.Drawing.ExcelPicture>(b.Workbook.Worksheets[1].Drawings.Single());
+                Assert.Equal(30, pic.Image.Height);
+            }
+        }
+    }
+}
