@@ -100,6 +100,27 @@ namespace Report.Tests
             t.Start();
         }
 
+        /// <summary>型名で表示中のフォーム（Mono の内部ダイアログなど）を見つけ、そのボタンを押す</summary>
+        protected static void OnForm(string typeName, string button)
+        {
+            var t = new System.Windows.Forms.Timer { Interval = 50 };
+            int n = 0;
+            t.Tick += (s, e) =>
+            {
+                Form d = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == typeName && f.Visible);
+                if (d != null || ++n > 400)
+                {
+                    t.Stop();
+                    t.Dispose();
+                    if (d != null) Buttons(d).First(b => b.Text == button).PerformClick();
+                }
+            };
+            t.Start();
+        }
+
+        static System.Collections.Generic.IEnumerable<Button> Buttons(Control c) =>
+            c.Controls.OfType<Button>().Concat(c.Controls.Cast<Control>().SelectMany(Buttons));
+
         /// <summary>メッセージボックスのボタンを押す</summary>
         protected static void OnMessageBox(string button)
         {

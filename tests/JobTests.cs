@@ -9,17 +9,31 @@ namespace Report.Tests
     public class JobTests : FormTest
     {
         [Fact]
-        public void J2_J13_SavedDataSettingsOpenTheDataDirectly()
+        public void J2_DataSettingsAreTakenAndSaved()
         {
             StartTwoRows("-SaveTypeDir");
+            string other = Directory.CreateDirectory(File("other")).FullName;
             OnDialog<fMainDialog_Open>(d =>
             {
+                Get<TextBox>(d, "iSave").Text = other;
+                OnForm("DialogForm", "OK");
+                Click(d, "iSaveDlg");
                 Get<CheckBox>(d, "iSettings").Checked = true;
                 Click(d, "btOpen");
             });
             Call(Form, "fMain_KeyDown", null, new KeyEventArgs(Keys.Control | Keys.O));
             WaitIdle();
+            Assert.Equal(other, Get<main>(Form, "_o").GetSaveDir());
             string config = Path.Combine(Dir, "config", "LORRALIN", "Report", "Report.exe.args.config");
+            Assert.Contains(other, System.IO.File.ReadAllText(config));
+        }
+
+        [Fact]
+        public void J13_ShortcutSettingsOpenTheDataDirectly()
+        {
+            StartTwoRows("-SaveTypeDir");
+            Get<main>(Form, "_o").ShortcutCreate(File("帳票.lnk"));
+            string config = Path.Combine(Dir, "config", "LORRALIN", "Report", "帳票.lnk.config");
             Assert.Contains("data.csv", System.IO.File.ReadAllText(config));
             Form.Close();
 
@@ -158,6 +172,43 @@ namespace Report.Tests
             Assert.Equal("B2", header.Rows[1].Cells[2].Value);
             Call(Form, "fMain_KeyDown", null, new KeyEventArgs(Keys.Control | Keys.D));
             Assert.True(Get<DataGridView>(Form, "iData").Visible);
+        }
+    
+        [Fact]
+        public void J14_HintLinks()
+        {
+            StartTwoRows("-SaveTypeDir");
+            Call(Form, "settingHint_Click", null, EventArgs.Empty);
+            Assert.Contains("テンプレートを表示しないで", HintText());
+            ClickHint("input");
+            Assert.Contains("データビュー表示", HintText());
+            ClickHint("dataHeaderView");
+            Assert.True(Get<DataGridView>(Form, "iDataHeader").Visible);
+            ClickHint("dataView");
+            Assert.True(Get<DataGridView>(Form, "iData").Visible);
+            ClickHint("make");
+            Assert.Contains("出力設定に応じてファイルを生成します", HintText());
+            ClickHint("end");
+            Assert.Empty(HintLinks());
+            Assert.Equal("設定ヒント", Get<ToolStripButton>(Form, "settingHint").Text);
+        }
+
+        [Fact]
+        public void J9_CancelStopsTheMaking()
+        {
+            string csv = Csv("data.csv", "ID\n" + string.Join("\n", Enumerable.Range(1, 300)) + "\n");
+            string xls = Template("temp.xlsx", new[] { "S1", "A1=[ID]" });
+            string save = Directory.CreateDirectory(File("out")).FullName;
+            Start("-FileXLS", xls, "-FileCSV", csv, "-FileCSVCodeUTF8", "-SaveTypeDir", "-SaveDir", save);
+            Assign(0, "A1");
+            OnMessageBox("Yes");
+            Call(Form, "iMake_Click", null, EventArgs.Empty);
+            Pump(() => Directory.GetFiles(save, "*.xlsx").Length > 0);
+            Assert.Equal("中止(Ctrl+R)", Get<Button>(Form, "iMake").Text);
+            Call(Form, "iMake_Click", null, EventArgs.Empty);
+            WaitIdle();
+            Assert.InRange(Directory.GetFiles(save, "*.xlsx").Length, 1, 299);
+            Assert.Equal("生成(Ctrl+R)", Get<Button>(Form, "iMake").Text);
         }
     }
 }

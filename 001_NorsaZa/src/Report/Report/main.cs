@@ -760,11 +760,12 @@ namespace Report
                 } catch (Exception) {
                 }
 
+                string args=_oConfigArgs.Create(_vExeConfigPath+"\\"+Path.GetFileName(fname+".config"));
                 var type=Type.GetTypeFromCLSID(new Guid("72C24DD5-D70A-438B-8A42-98424B88AFB8")); // Windows Script Host Shell Object
                 var shell=Activator.CreateInstance(type);
                 var sc=shell.GetType().InvokeMember("CreateShortcut",BindingFlags.InvokeMethod,null,shell,new object[]{fname});
                 sc.GetType().InvokeMember("TargetPath",BindingFlags.SetProperty,null,sc,new object[]{GetExe()});
-                sc.GetType().InvokeMember("Arguments",BindingFlags.SetProperty,null,sc,new object[]{_oConfigArgs.Create(_vExeConfigPath+"\\"+Path.GetFileName(fname+".config"))});  
+                sc.GetType().InvokeMember("Arguments",BindingFlags.SetProperty,null,sc,new object[]{args});  
                 sc.GetType().InvokeMember("IconLocation",BindingFlags.SetProperty,null,sc,new object[]{GetExe()+",0"});  
                 sc.GetType().InvokeMember("Save",BindingFlags.InvokeMethod,null,sc,null);  
                 Marshal.FinalReleaseComObject(sc);
