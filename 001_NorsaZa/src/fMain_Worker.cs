@@ -1748,13 +1748,13 @@ namespace Report
 			this._oExcel = new Excel(this._o.GetOpenXLS(), this._o.GetOpenXLS_Sheet(), this._o.GetOpenXLS_CellStyle());
 			this._oExcel.SetImageInfo(this._o.GetSysExcelImageInfo());
 			this._oExcel.SetDefaultRowHeight(this._o.GetExcelDefaultRowHeight());
-			this._oExcel.SetDefaultRowHeight();
 
 			this._oExcel.SetConvertCellValue(this._o.GetExcelConvertCellValue());
 
 			// エクセルファイルを開く
 			string[]		sheets = null;
 			if( _oExcel.Init(out sheets) ){
+				this._oExcel.SetDefaultRowHeight();
 				result = true;
 
 			} else {
