@@ -37,6 +37,7 @@ namespace Report.Tests
                 Form.Dispose();
                 Sleep(100);
             }
+            try { Directory.Delete(Dir, true); } catch (IOException) { }
         }
 
         protected string File(string name) => Path.Combine(Dir, name);

@@ -22,16 +22,28 @@ namespace Report.Tests
             using (var r = new iTextSharp.text.pdf.PdfReader(pdf)) return r.NumberOfPages;
         }
 
-        [Fact]
-        public void J10_PdfPerBookJoinedIntoOne()
+        [Theory]
+        [InlineData("-SaveFilePdf", "", true)]
+        [InlineData("-SaveFilePdfCombine", "@.pdf", true)]
+        [InlineData("-SaveFilePdfCombineClean", "全体.pdf", false)]
+        public void J10_PdfPerBookJoinedIntoOne(string option, string joined, bool parts)
         {
-            string save = StartTwoRows("-SaveTypeDir", "-SaveFilePdfCombine");
+            string save = StartTwoRows("-SaveTypeDir", option, "-SaveFilePdfFname", joined);
             Make();
-            Assert.Contains("佐藤", PdfText(Path.Combine(save, "2.pdf")));
-            Assert.Contains("山田", PdfText(Path.Combine(save, "1.pdf")));
-            Assert.Equal(2, Pages(Path.Combine(save, "@.pdf")));
+            Assert.Equal(parts, System.IO.File.Exists(Path.Combine(save, "1.pdf")));
+            if (parts)
+            {
+                Assert.Contains("山田", PdfText(Path.Combine(save, "1.pdf")));
+                Assert.Contains("佐藤", PdfText(Path.Combine(save, "2.pdf")));
+            }
+            if (joined != "")
+            {
+                Assert.Equal(2, Pages(Path.Combine(save, joined)));
+                Assert.Contains("佐藤", PdfText(Path.Combine(save, joined)));
+                Assert.Equal(parts ? 3 : 1, Directory.GetFiles(save, "*.pdf").Length);
+            }
         }
-    
+
         [Fact]
         public void J11_TemplateShownInExcel()
         {
@@ -44,6 +56,9 @@ namespace Report.Tests
             Assert.Contains("[C3]", HintText());
             ClickHint("tempCellAdd");
             Assert.Equal("C3", Get<TextBox>(Form, "iExcelCell").Text);
+            Call(Form, "iData_ColumnHeader", 1);
+            ClickHint("close");
+            Assert.Empty(HintLinks());
             Call(Form, "lExcelCellNameCopy_Click", null, EventArgs.Empty);
             Assert.Equal("[名前]", app.ActiveCell.Value);
 
