@@ -240,6 +240,20 @@ namespace Report.Tests
             Call(Form, "iExcelCellAdd_Click", null, EventArgs.Empty);
         }
 
+        /// <summary>シート設定：シート名（ファイル名）とページ番号 {n}/{m} のセル</summary>
+        protected void SheetSettings(string name, string pageCell)
+        {
+            OnDialog<fMainDialog_DataStyle>(d =>
+            {
+                Get<TextBox>(d, "iSheetName").Text = name;
+                Get<CheckBox>(d, "iSheetPage").Checked = true;
+                Get<TextBox>(d, "iSheetPageCell").Text = pageCell;
+                Get<TextBox>(d, "iSheetPageFormat").Text = "{n}/{m}";
+                Click(d, "btSave");
+            });
+            Call(Form, "iExcelSheetStyle_Click", null, EventArgs.Empty);
+        }
+
         /// <summary>生成（確認メッセージに はい）</summary>
         protected void Make()
         {

@@ -111,15 +111,7 @@ namespace Report.Tests
         public void J8_J9_SheetNamesFromAColumnAndPageNumbers()
         {
             string save = StartTwoRows("-SaveTypeFile");
-            OnDialog<fMainDialog_DataStyle>(d =>
-            {
-                Get<TextBox>(d, "iSheetName").Text = "No{ID}";
-                Get<CheckBox>(d, "iSheetPage").Checked = true;
-                Get<TextBox>(d, "iSheetPageCell").Text = "C1";
-                Get<TextBox>(d, "iSheetPageFormat").Text = "{n}/{m}";
-                Click(d, "btSave");
-            });
-            Call(Form, "iExcelSheetStyle_Click", null, EventArgs.Empty);
+            SheetSettings("No{ID}", "C1");
             WaitIdle();
             Make();
             using (var b = Book(Path.Combine(save, "all.xlsx")))

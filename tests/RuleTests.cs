@@ -55,15 +55,7 @@ namespace Report.Tests
             string save = Directory.CreateDirectory(File("out")).FullName;
             Start("-FileXLS", Template("temp.xlsx", new[] { "S1", "A1=[ID]" }), "-FileCSV", csv, "-FileCSVCodeUTF8", "-SaveTypeDir", "-SaveDir", save);
             Assign(0, "A1");
-            OnDialog<fMainDialog_DataStyle>(d =>
-            {
-                Get<TextBox>(d, "iSheetName").Text = "{名前}";
-                Get<CheckBox>(d, "iSheetPage").Checked = true;
-                Get<TextBox>(d, "iSheetPageCell").Text = "B1";
-                Get<TextBox>(d, "iSheetPageFormat").Text = "{n}/{m}";
-                Click(d, "btSave");
-            });
-            Call(Form, "iExcelSheetStyle_Click", null, EventArgs.Empty);
+            SheetSettings("{名前}", "B1");
             Make();
             Assert.Equal(new[] { "佐藤.xlsx", "山田.xlsx", "山田_2.xlsx" }, Directory.GetFiles(save, "*.xlsx").Select(Path.GetFileName).OrderBy(x => x, StringComparer.Ordinal));
             using (var b = Book(Path.Combine(save, "山田_2.xlsx")))
