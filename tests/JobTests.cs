@@ -155,17 +155,31 @@ namespace Report.Tests
         }
 
         [Fact]
-        public void J15_ViewsSwitchByKeys()
+        public void J15_ViewsKeysSortAndRibbons()
         {
-            StartTwoRows("-SaveTypeDir");
+            string save = StartTwoRows("-SaveTypeDir", "-FileCSVSort");
             Call(Form, "fMain_KeyDown", null, new KeyEventArgs(Keys.Control | Keys.H));
             var header = Get<DataGridView>(Form, "iDataHeader");
             Assert.True(header.Visible);
             Assert.Equal("B2", header.Rows[1].Cells[2].Value);
             Call(Form, "fMain_KeyDown", null, new KeyEventArgs(Keys.Control | Keys.D));
-            Assert.True(Get<DataGridView>(Form, "iData").Visible);
+            var data = Get<DataGridView>(Form, "iData");
+            Assert.True(data.Visible);
+
+            Call(Form, "SettingDetail_Click", Get<ToolStripLabel>(Form, "settingDetail"), EventArgs.Empty);
+            Assert.True(Get<Panel>(Form, "ribbon_settingDetail").Visible);
+            Assert.False(Get<Panel>(Form, "ribbon_setting").Visible);
+
+            // ソート有効：列ヘッダーのクリックで並べ替え、その順に生成する
+            Assert.Equal(DataGridViewColumnSortMode.Automatic, data.Columns[1].SortMode);
+            data.Sort(data.Columns[1], System.ComponentModel.ListSortDirection.Ascending);
+            Make();
+            using (var b = Book(Path.Combine(save, "1.xlsx")))
+            {
+                Assert.Equal("佐藤", b.Workbook.Worksheets[1].Cells["B2"].Text);
+            }
         }
-    
+
         [Fact]
         public void J14_HintLinks()
         {
