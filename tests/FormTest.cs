@@ -205,9 +205,9 @@ namespace Report.Tests
         }
 
         /// <summary>表示中のヒント（C1SuperTooltip）のリンク</summary>
-        protected System.Collections.Generic.List<LinkLabel> HintLinks()
+        protected System.Collections.Generic.List<LinkLabel> HintLinks(Form owner = null)
         {
-            var tip = Get<C1.Win.C1SuperTooltip.C1SuperTooltip>(Form, "c1SuperTooltip1");
+            var tip = Get<C1.Win.C1SuperTooltip.C1SuperTooltip>(owner ?? Form, "c1SuperTooltip1");
             Form popup = Get<Form>(tip, "_popup");
             var links = new System.Collections.Generic.List<LinkLabel>();
             if (popup != null)
@@ -218,7 +218,7 @@ namespace Report.Tests
             return links;
         }
 
-        protected string HintText() => string.Join("", HintLinks().Select(l => l.Text));
+        protected string HintText(Form owner = null) => string.Join("", HintLinks(owner).Select(l => l.Text));
 
         protected void ClickHint(string href)
         {

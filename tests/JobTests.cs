@@ -105,6 +105,17 @@ namespace Report.Tests
                 Assert.True(b.Workbook.Worksheets[1].Cells["B2"].Style.Font.Bold);
                 Assert.False(b.Workbook.Worksheets[1].Cells["A1"].Style.Font.Bold);
             }
+
+            // 書式コピー → 書式ペースト
+            Call(Form, "iData_ColumnHeader", 1);
+            Call(Form, "iExcelCellStyleCopy_Click", null, EventArgs.Empty);
+            Call(Form, "iData_ColumnHeader", 0);
+            Call(Form, "iExcelCellStylePaste_Click", null, EventArgs.Empty);
+            Make();
+            using (var b = Book(Path.Combine(save, "1.xlsx")))
+            {
+                Assert.True(b.Workbook.Worksheets[1].Cells["A1"].Style.Font.Bold);
+            }
         }
 
         [Fact]

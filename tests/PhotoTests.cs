@@ -31,6 +31,21 @@ namespace Report.Tests
                 Click(d, "btOK");
             });
             Call(Form, "iData_Cell", null, new DataGridViewCellEventArgs(photo, 0));
+
+            // 写真の書式：縦横比が一致しないときの検証バルーン
+            string balloon = null;
+            OnDialog<fMainDialog_DataStyle>(d =>
+            {
+                Get<CheckBox>(d, "iImageSizeA").Checked = true;
+                Get<TextBox>(d, "iImageSizePixelW").Text = "10";
+                Get<TextBox>(d, "iImageSizePixelH").Text = "20";
+                Call(d, "validation", Get<TextBox>(d, "iImageSizePixelW"), EventArgs.Empty);
+                balloon = HintText(d);
+                Click(d, "btCancel");
+            });
+            Call(Form, "iData_ColumnHeader", photo);
+            Call(Form, "iExcelCellStyle_Click", null, EventArgs.Empty);
+            Assert.Contains("縦横比が一致していません", balloon);
             Assign(photo, "A3");
             Make();
             using (var b = Book(Path.Combine(save, "10.xlsx")))
