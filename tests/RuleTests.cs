@@ -13,9 +13,11 @@ namespace Report.Tests
         public void TypeFileAndDekachoColumns()
         {
             // .def：項目名,型,辞書,情報 の4行。UID は先頭、担当者などの移動項目は写真の後へ
-            string csv = Csv("data.csv", "UID,担当者,名前,数量\n7,鈴木,山田,3\n");
-            Csv("data.csv.def", "UID,担当者,名前,数量\n長整数型,文字型,文字型,整数型\n,,,\n,,,\n");
-            Start("-FileXLS", Template("temp.xlsx", new[] { "S1", "A1=x" }), "-FileCSVFormatHeaderTypeSystem", csv, "-FileCSVCodeUTF8",
+            // 文字コードは既定の Shift_JIS
+            var sjis = System.Text.Encoding.GetEncoding("Shift_JIS");
+            string csv = Csv("data.csv", "UID,担当者,名前,数量\n7,鈴木,山田,3\n", sjis);
+            Csv("data.csv.def", "UID,担当者,名前,数量\n長整数型,文字型,文字型,整数型\n,,,\n,,,\n", sjis);
+            Start("-FileXLS", Template("temp.xlsx", new[] { "S1", "A1=x" }), "-FileCSVFormatHeaderTypeSystem", csv,
                 "-FileCSVImgN", "2", "-DirIMG", Directory.CreateDirectory(File("img")).FullName, "-SaveTypeDir", "-SaveDir", Dir);
             var data = Get<DataGridView>(Form, "iData");
             Assert.Equal(new[] { "UID", "名前", "数量", "@_@写真データ1", "@_@写真データ2", "担当者" }, data.Columns.Cast<DataGridViewColumn>().Select(c => c.Name));

@@ -7,11 +7,8 @@ namespace PcmAxLib
     {
         public string LicPath { get; set; }
         public string InifileFile { get; set; }
-        private string _key = "";
-
         public void SetLicenseKey(string key)
         {
-            _key = key;
         }
 
         public PcmAutoProject CreateProject()
