@@ -78,12 +78,13 @@ namespace Report {
                 if(!_fReleaseAppBook) {
                     _fReleaseAppBook = true;
                     _fInitBook = false;
-                    if(_oAppBook != null) {
+                    ExcelInterop.Workbook book = _oAppBook;
+                    if(book != null) {
                         Task.Factory.StartNew(() => {
                             int n = 0;
                             while(true) {
                                 try {
-                                    string s = _oAppBook.FullName;
+                                    string s = book.FullName;
                                 }
                                 catch(Exception) {
                                     break;
@@ -96,13 +97,13 @@ namespace Report {
                             }
                             bool f = false;
                             try {
-                                Marshal.ReleaseComObject(_oAppBook);
+                                Marshal.ReleaseComObject(book);
                                 f = true;
                             }
                             catch(Exception e) {
                                 Logs("_CloseBook", e);
                             }
-                            _oAppBook = null;
+                            Interlocked.CompareExchange(ref _oAppBook, null, book);
                             if(f) {
                                 GC.Collect();
                             }
