@@ -17,12 +17,10 @@ namespace Report
         private Button btOK;
         private Button btCancel;
 
-        private main _o = null;
         private string _vDir = "";
 
         public fMainDialog_DataImg(main o, string title, string dir, string fname)
         {
-            _o = o;
             _vDir = dir;
             InitializeComponent();
             this.Text = title;

@@ -15,9 +15,7 @@ namespace C1.Win.C1SuperTooltip
 {
     public enum BackgroundGradient
     {
-        None,
-        Vertical,
-        Horizontal
+        None
     }
 
     public class ImageEntry

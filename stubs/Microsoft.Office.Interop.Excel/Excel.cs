@@ -15,8 +15,7 @@ namespace Microsoft.Office.Interop.Excel
 {
     public enum XlFixedFormatType
     {
-        xlTypePDF = 0,
-        xlTypeXPS = 1
+        xlTypePDF = 0
     }
 
     public delegate void AppEvents_WorkbookBeforeCloseEventHandler(Workbook Wb, ref bool Cancel);

@@ -11,8 +11,7 @@ namespace Microsoft.VisualBasic.FileIO
 {
     public enum FieldType
     {
-        Delimited,
-        FixedWidth
+        Delimited
     }
 
     public class TextFieldParser : IDisposable

@@ -7,7 +7,6 @@ namespace Microsoft.VisualBasic
 {
     public enum VbStrConv
     {
-        None = 0,
         Narrow = 8
     }
 
