@@ -1518,7 +1518,7 @@ namespace Report
                     _d.Rows.Add(ss);
                     //--------------------
                 }
-                if (use) _oConfig.ConfigSaveClose();
+                if (use) _oConfig.ConfigClose();
             } catch (Exception e) {
                 SysLog("[データ読込]["+fpn.ToString()+"行目]"+e.Message.Replace("\r","").Replace("\n",""));
             }
