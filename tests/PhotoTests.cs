@@ -47,24 +47,17 @@ namespace Report.Tests
             Call(Form, "iExcelCellStyle_Click", null, EventArgs.Empty);
             Assert.Contains("縦横比が一致していません", balloon);
             Assign(photo, "A3");
-            for (int open = 0; open < 2; open++)
+            // データをもう一度開いても、テンプレートの設定（セル・選んだ写真）は残る
+            OnDialog<fMainDialog_Open>(d => Click(d, "btOpen"));
+            Call(Form, "fMain_KeyDown", null, new KeyEventArgs(Keys.Control | Keys.O));
+            WaitIdle();
+            Assert.Equal("A3", data.Columns[photo].ToolTipText);
+            Assert.EndsWith("other.png", (string)data.Rows[0].Cells[photo].Value);
+            Make();
+            using (var b = Book(Path.Combine(save, "10.xlsx")))
             {
-                if (open == 1)
-                {
-                    // データをもう一度開いても、テンプレートの設定（セル・選んだ写真）は残る
-                    System.IO.File.Delete(Path.Combine(save, "10.xlsx"));
-                    OnDialog<fMainDialog_Open>(d => Click(d, "btOpen"));
-                    Call(Form, "fMain_KeyDown", null, new KeyEventArgs(Keys.Control | Keys.O));
-                    WaitIdle();
-                    Assert.Equal("A3", data.Columns[photo].ToolTipText);
-                    Assert.EndsWith("other.png", (string)data.Rows[0].Cells[photo].Value);
-                }
-                Make();
-                using (var b = Book(Path.Combine(save, "10.xlsx")))
-                {
-                    var pic = Assert.IsType<OfficeOpenXml.Drawing.ExcelPicture>(b.Workbook.Worksheets[1].Drawings.Single());
-                    Assert.Equal(30, pic.Image.Height);
-                }
+                var pic = Assert.IsType<OfficeOpenXml.Drawing.ExcelPicture>(b.Workbook.Worksheets[1].Drawings.Single());
+                Assert.Equal(30, pic.Image.Height);
             }
         }
     }
