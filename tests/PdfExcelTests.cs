@@ -36,11 +36,37 @@ namespace Report.Tests
                 Assert.Contains("山田", PdfText(Path.Combine(save, "1.pdf")));
                 Assert.Contains("佐藤", PdfText(Path.Combine(save, "2.pdf")));
             }
-            if (joined != "")
+            if (joined == "")
+            {
+                // 読めない PDF が混じれば統合しない
+                Assert.False(new PDF().Combine(new System.Collections.Generic.List<string> { Path.Combine(save, "1.pdf"), Csv("bad.pdf", "not a pdf") }, File("both.pdf")));
+                Assert.False(System.IO.File.Exists(File("both.pdf")));
+            }
+            else
             {
                 Assert.Equal(2, Pages(Path.Combine(save, joined)));
                 Assert.Contains("佐藤", PdfText(Path.Combine(save, joined)));
                 Assert.Equal(parts ? 3 : 1, Directory.GetFiles(save, "*.pdf").Length);
+            }
+        }
+
+        [Fact]
+        public void ExcelAppExportsTheGivenSheetAndOpensOnlyWhatExists()
+        {
+            string xls = Template("two.xlsx", new[] { "S1", "A1=一枚目" }, new[] { "S2", "A1=二枚目" });
+            var app = new ExcelApp();
+            try
+            {
+                Assert.True(app.ConvertPDF_Open(xls));
+                Assert.True(app.ConvertPDF_Save(2, File("two.pdf")));
+                Assert.Contains("二枚目", PdfText(File("two.pdf")));
+                Assert.DoesNotContain("一枚目", PdfText(File("two.pdf")));
+                app.ConvertPDF_Close();
+                Assert.False(app.ConvertPDF_Open(File("none.xlsx")));
+            }
+            finally
+            {
+                app.Release();
             }
         }
 

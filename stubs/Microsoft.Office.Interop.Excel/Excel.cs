@@ -2,7 +2,8 @@
 // Only the members that Report's ExcelApp calls. A book's sheets are read from the file (EPPlus); the active
 // cell is A1 until one is chosen (Worksheet.get_Range(...).Select()); values written to it are kept in memory;
 // closing a book raises WorkbookBeforeClose, as Excel does. ExportAsFixedFormat(xlTypePDF) hands the
-// conversion on to LibreOffice (soffice --headless --convert-to pdf). Nothing is shown on screen.
+// conversion on to LibreOffice (soffice --headless --convert-to pdf); a sheet's export converts a copy of the
+// book that holds only that sheet. Nothing is shown on screen.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -124,14 +125,19 @@ namespace Microsoft.Office.Interop.Excel
         public void ExportAsFixedFormat(XlFixedFormatType Type, object Filename, object Quality = null, object IncludeDocProperties = null,
             object IgnorePrintAreas = null, object From = null, object To = null, object OpenAfterPublish = null, object FixedFormatExtClassPtr = null)
         {
-            string pdf = Path.GetFullPath((string)Filename);
+            Export(FullName, (string)Filename);
+        }
+
+        internal static void Export(string xlsx, string Filename)
+        {
+            string pdf = Path.GetFullPath(Filename);
             string dir = Path.Combine(Path.GetTempPath(), "excel-standin-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             try
             {
                 string profile = new Uri(Path.Combine(Path.GetTempPath(), "excel-standin-profile")).AbsoluteUri;
                 var start = new ProcessStartInfo("soffice",
-                    "-env:UserInstallation=" + profile + " --headless --convert-to pdf --outdir \"" + dir + "\" \"" + FullName + "\"")
+                    "-env:UserInstallation=" + profile + " --headless --convert-to pdf --outdir \"" + dir + "\" \"" + xlsx + "\"")
                 {
                     UseShellExecute = false,
                     RedirectStandardOutput = true,
@@ -143,7 +149,7 @@ namespace Microsoft.Office.Interop.Excel
                     p.StandardError.ReadToEnd();
                     p.WaitForExit();
                 }
-                string made = Path.Combine(dir, Path.GetFileNameWithoutExtension(_fname) + ".pdf");
+                string made = Path.Combine(dir, Path.GetFileNameWithoutExtension(xlsx) + ".pdf");
                 if (!File.Exists(made))
                 {
                     throw new IOException("PDF was not written: " + pdf);
@@ -201,6 +207,31 @@ namespace Microsoft.Office.Interop.Excel
         public Range get_Range(object Cell1, object Cell2 = null)
         {
             return new Range(this, (string)Cell1);
+        }
+
+        public void ExportAsFixedFormat(XlFixedFormatType Type, object Filename, object Quality = null, object IncludeDocProperties = null,
+            object IgnorePrintAreas = null, object From = null, object To = null, object OpenAfterPublish = null, object FixedFormatExtClassPtr = null)
+        {
+            string one = Path.Combine(Path.GetTempPath(), "excel-standin-" + Guid.NewGuid().ToString("N") + ".xlsx");
+            try
+            {
+                using (var package = new ExcelPackage(new FileInfo(_book.FullName)))
+                {
+                    foreach (ExcelWorksheet s in new List<ExcelWorksheet>(package.Workbook.Worksheets))
+                    {
+                        if (s.Name != Name)
+                        {
+                            package.Workbook.Worksheets.Delete(s);
+                        }
+                    }
+                    package.SaveAs(new FileInfo(one));
+                }
+                Workbook.Export(one, (string)Filename);
+            }
+            finally
+            {
+                File.Delete(one);
+            }
         }
     }
 

@@ -24,6 +24,7 @@ namespace Report {
         private bool _fReleaseAppBook = false;
         private ExcelInterop.Worksheet _oAppBookSheet = null;
         private string _Logs = null;
+        private readonly object _LogsLock = new object();
         private bool _fInit = false;
         private bool _fInitBook = false;
 
@@ -45,12 +46,16 @@ namespace Report {
             return _fInitBook;
         }
         public string Logs() {
-            string m = _Logs;
-            _Logs = "";
-            return m;
+            lock(_LogsLock) {
+                string m = _Logs;
+                _Logs = "";
+                return m;
+            }
         }
         private void Logs(string name, Exception e) {
-            _Logs += "ExcelApp." + name + "|" + e.Message.Replace("\r", "").Replace("\n", "") + "\n";
+            lock(_LogsLock) {
+                _Logs += "ExcelApp." + name + "|" + e.Message.Replace("\r", "").Replace("\n", "") + "\n";
+            }
         }
         private bool Open(bool visible, string fname, bool ReadOnly) {
             return Open(visible, fname, -1, ReadOnly);
@@ -68,7 +73,7 @@ namespace Report {
             catch(Exception e) {
                 Logs("Open", e);
             }
-            return _fInit;
+            return f;
         }
         private void _Close(ExcelInterop.Workbook Wb, ref bool Cancel) {
             _CloseBook(ref Cancel);
@@ -205,6 +210,10 @@ namespace Report {
                         }
                     }
                     bool fSheet = true;
+                    if(nSheet > 0) {
+                        ((ExcelInterop.Worksheet)_oAppBook.Sheets[nSheet]).ExportAsFixedFormat(ExcelInterop.XlFixedFormatType.xlTypePDF, fname, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+                        fSheet = false;
+                    }
                     if(fSheet) {
                         _oAppBook.ExportAsFixedFormat(ExcelInterop.XlFixedFormatType.xlTypePDF, fname, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                     }
@@ -260,8 +269,8 @@ namespace Report {
             if(_fInit) {
                 if(!_fReleaseApp) {
                     _fReleaseApp = true;
-                    _fInit = false;
                     ReleaseBook();
+                    _fInit = false;
                     if (_oApp != null) {
                         Task.Factory.StartNew(() => {
                             int n = 0;

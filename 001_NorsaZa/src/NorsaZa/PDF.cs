@@ -54,6 +54,7 @@ namespace Report {
                         }
                         catch(Exception e) {
                             Logs("Combine", e);
+                            f = false;
                         }
                         Release();
                         if(!f) {
