@@ -291,7 +291,7 @@ namespace Report
                         int nColTo = CellA.Start.Column; // 開始列
                         //
                         ExcelRange CellATo = _oSheet.Cells[nRowTo, nColTo];
-                        ExcelRange CellBTo = _oSheet.Cells[nRowTo + nR, CellB.Start.Column];
+                        ExcelRange CellBTo = _oSheet.Cells[CellB.Start.Row + nR, CellB.Start.Column];
                         // 表の範囲文のコピー
                         CellAB.Copy(CellATo);
                         for (int i = 0; i < CellAB.Rows; i++)
@@ -431,6 +431,7 @@ namespace Report
                 {
                     ExcelRange cell = _oSheet.Cells[range];
                     row = cell.Rows;col = cell.Columns;
+                    v = true;
                 }
                 catch (Exception e)
                 {
@@ -934,7 +935,7 @@ namespace Report
                         ExcelWorksheet.MergeCellsCollection mergedCells = _oSheet.MergedCells;
                         for (int i = 0; i < mergedCells.Count; i++)
                         {
-                            if (mergedCells[i].Contains(vCell.Address))
+                            if (mergedCells[i] == mergedCells[vCell.Start.Row, vCell.Start.Column])
                             {
                                 ExcelRange tCell = _oSheet.Cells[mergedCells[i]];
                                 for (int n = tCell.Start.Column; n < tCell.End.Column +1; n++)
@@ -1021,7 +1022,8 @@ namespace Report
                         } 
                     }
 
-                    Bitmap n_img = new Bitmap(Image.FromStream(new MemoryStream(File.ReadAllBytes(value))));
+                    Bitmap n_img;
+                    using (Image n_src = Image.FromStream(new MemoryStream(File.ReadAllBytes(value)))) n_img = new Bitmap(n_src);
                     int n_imgsetWidth = n_img.Width;
                     int n_imgsetHeight = n_img.Height;
                     if (n_img.HorizontalResolution != STANDARD_DPI || n_img.VerticalResolution != STANDARD_DPI)
@@ -1210,7 +1212,6 @@ namespace Report
                         n_dTxt += "既定のセル幅[" + _oSheet_DefaultColWidth.ToString() + "]" + Environment.NewLine;
                         n_dTxt += "既定のセル高[" + _oSheet_DefaultRowHeight.ToString() + "]" + Environment.NewLine;
                         n_dTxt += "セル幅[" + nImageCellWidth.ToString() + "]（" + nImageCellWidthPx.ToString("#,###") + "PX）" + Environment.NewLine;
-                        n_dTxt += "セル幅[" + nImageCellWidth.ToString() + "]（" + nImageCellWidthPx.ToString("#,###") + "PX）" + Environment.NewLine;
                         n_dTxt += "セル高[" + nImageCellHeight.ToString() + "]（" + nImageCellHeightPx.ToString("#,###") + "PX）" + Environment.NewLine;
                         n_dTxt += "画像サイズ[" + n_imgsetWidth.ToString("#,###") + "：" + n_imgsetHeight.ToString("#,###") + "PX]（元画像）" + Environment.NewLine;
                         if ((fStyleImageResize || ncStyleImageSizeW > 0) || ncStyleImageSizeH > 0)
@@ -1360,6 +1361,8 @@ namespace Report
                 _o.Dispose();
             }
             _o = null;
+            _oBook = null;
+            _oSheet = null;
         }
     }
 }
