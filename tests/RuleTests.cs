@@ -17,7 +17,7 @@ namespace Report.Tests
             var sjis = System.Text.Encoding.GetEncoding("Shift_JIS");
             string csv = Csv("data.csv", "UID,担当者,名前,数量\n7,鈴木,山田,3\n", sjis);
             Csv("data.csv.def", "UID,担当者,名前,数量\n長整数型,文字型,文字型,整数型\n,,,\n,,,\n", sjis);
-            Start("-FileXLS", Template("temp.xlsx", new[] { "S1", "A1=x" }), "-FileCSVFormatHeaderTypeSystem", csv,
+            Start("-FileXLS", Template("temp.xlsx", new[] { "S1", "A1=x" }), "-FileCSV", csv, "-FileCSVFormatHeaderTypeSystem",
                 "-FileCSVImgN", "2", "-DirIMG", Directory.CreateDirectory(File("img")).FullName, "-SaveTypeDir", "-SaveDir", Dir);
             var data = Get<DataGridView>(Form, "iData");
             Assert.Equal(new[] { "UID", "名前", "数量", "@_@写真データ1", "@_@写真データ2", "担当者" }, data.Columns.Cast<DataGridViewColumn>().Select(c => c.Name));
@@ -25,6 +25,19 @@ namespace Report.Tests
             var header = Get<DataGridView>(Form, "iDataHeader");
             Assert.Equal("整数型", header.Rows[2].Cells[1].Value);
             Assert.Equal("写真型", header.Rows[3].Cells[1].Value);
+        }
+
+        [Fact]
+        public void GroupItemGathersOnlyItsOwnCheckedItems()
+        {
+            // .def の情報「複数選択項目」：続く BOOL型 の項目のうち on の項目名をまとめる
+            var sjis = System.Text.Encoding.GetEncoding("Shift_JIS");
+            string csv = Csv("data.csv", "UID,@@色,赤,青,@@形,丸\n7,,1,1,,1\n", sjis);
+            Csv("data.csv.def", "UID,@@色,赤,青,@@形,丸\n長整数型,文字型,BOOL型,BOOL型,文字型,BOOL型\n,,,,,\n,複数選択項目,,,複数選択項目,\n", sjis);
+            Start("-FileXLS", Template("temp.xlsx", new[] { "S1", "A1=x" }), "-FileCSV", csv, "-FileCSVFormatHeaderTypeSystem", "-SaveTypeDir", "-SaveDir", Dir);
+            var data = Get<DataGridView>(Form, "iData");
+            Assert.Equal("赤\\n青", data.Rows[0].Cells["@@色"].Value);
+            Assert.Equal("丸", data.Rows[0].Cells["@@形"].Value);
         }
 
         [Theory]

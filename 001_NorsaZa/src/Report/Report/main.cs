@@ -1134,11 +1134,11 @@ namespace Report
                     }
                     //おまとめ処理（担当者，座標系，X座標，Y座標，更新日時）
                     if (_vOpenCSV_Rule) {
-                        if (_vData_NColUSER>0) DataSetCol("担当者");
-                        if (_vData_NColPOSITION_TYPE>0) DataSetCol("座標系");
-                        if (_vData_NColPOSITION_X>0) DataSetCol("X座標");
-                        if (_vData_NColPOSITION_Y>0) DataSetCol("Y座標");
-                        if (_vData_NColDATETIME>0) DataSetCol("更新日時");
+                        if (_vData_NColUSER>=0) DataSetCol("担当者");
+                        if (_vData_NColPOSITION_TYPE>=0) DataSetCol("座標系");
+                        if (_vData_NColPOSITION_X>=0) DataSetCol("X座標");
+                        if (_vData_NColPOSITION_Y>=0) DataSetCol("Y座標");
+                        if (_vData_NColDATETIME>=0) DataSetCol("更新日時");
                     }
                 }
             }
@@ -1466,6 +1466,7 @@ namespace Report
                                             if (s2!="") s2 += "\\n";
                                             s2+=s1;
                                             ss[nx10]=s2;
+                                            break;
                                         }
                                     }
                                 }
@@ -1520,6 +1521,7 @@ namespace Report
                 }
                 if (use) _oConfig.ConfigClose();
             } catch (Exception e) {
+                _oConfig.ConfigClose();
                 SysLog("[データ読込]["+fpn.ToString()+"行目]"+e.Message.Replace("\r","").Replace("\n",""));
             }
             return (flag);
@@ -1532,12 +1534,13 @@ namespace Report
         {
             bool flag=false;
             if (_d!=null) {
-                if (n!=0) v=v+"（"+n.ToString()+"）";
+                string name=v;
+                if (n!=0) name=v+"（"+n.ToString()+"）";
                 try {
-                    DataColumn c=new DataColumn(v);
+                    DataColumn c=new DataColumn(name);
                     c.Caption=_oConfig.TypeDefault();
                     _d.Columns.Add(c);
-                    _d_Header.Rows.Add(new string[]{v,_oConfig.TypeDefault(),""});
+                    _d_Header.Rows.Add(new string[]{name,_oConfig.TypeDefault(),""});
                     flag=true;
                 } catch (Exception) {
                     n++;
@@ -1709,10 +1712,12 @@ namespace Report
                                     if (o_cell==null) { o_cell=new List<string>(); o_name=new List<string>(); o_v=new List<string>(); o_style=new List<Hashtable>(); }
                                     //[Setp4] -----------------------------------
                                     try {
-                                        o_cell.Add((string)h["cell"]);
+                                        string hc=(string)h["cell"],hv=(string)h["value"];
+                                        Hashtable hs=(Hashtable)h["style"];
+                                        o_cell.Add(hc);
                                         o_name.Add("Report.Interface.Excel.Data");
-                                        o_v.Add((string)h["value"]);
-                                        o_style.Add((Hashtable)h["style"]);
+                                        o_v.Add(hv);
+                                        o_style.Add(hs);
                                         flag=true;
                                     } catch (Exception) {
                                     }
