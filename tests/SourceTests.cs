@@ -58,7 +58,7 @@ namespace Report.Tests
                     using System; using System.Collections; using System.Collections.Generic; using System.Data;
                     public class Ext : MarshalByRefObject, Interface.Excel {
                         public void Env(Hashtable v, DataTable d) { }
-                        public int PageData() { return 0; }
+                        public int PageData() { return 3; }
                         public bool PageDataCellOffset(string cell, int page, int n, out int row, out int col) { row = 0; col = 0; return false; }
                         public List<Hashtable> Data(int page, int n, int row, int col) { return null; }
                         public Hashtable DataConvert(string cell, string v, Hashtable style, int page, int n, int row, int col) {
@@ -67,10 +67,13 @@ namespace Report.Tests
                     }");
                 Assert.Empty(result.Errors);
                 string save = StartTwoRows("-SaveTypeDir");
+                SheetSettings("", "C1");
                 Make();
                 using (var b = Book(Path.Combine(save, "2.xlsx")))
                 {
                     Assert.Equal("<佐藤>", b.Workbook.Worksheets[1].Cells["B2"].Text);
+                    // 3行で1ページ：2行目も 1/1 ページ
+                    Assert.Equal("1/1", b.Workbook.Worksheets[1].Cells["C1"].Text);
                 }
             }
             finally

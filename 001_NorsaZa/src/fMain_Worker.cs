@@ -872,7 +872,7 @@ namespace Report
 				}
 
 				// 出力ページを絞り込み
-				this._oExcel.SetSheetTarget(this._o.ConfigGetSheetPrintPDF_NameNone(), this._o.GetOpenXLS_Sheet());
+				this._oExcel?.SetSheetTarget(this._o.ConfigGetSheetPrintPDF_NameNone(), this._o.GetOpenXLS_Sheet());
 			}
 
 			// セルに値情報を設定：start
@@ -1070,8 +1070,9 @@ namespace Report
 									}
 
 									if( pageData == 1 ){
+										int pageDataRest = pageDataMax % extentionMakeExcelSheetPageBreak;
 										pageDataMax = pageDataMax / extentionMakeExcelSheetPageBreak;
-										if( ((pageData-1) % extentionMakeExcelSheetPageBreak) != 0 ){
+										if( pageDataRest != 0 ){
 											pageDataMax ++;
 										}
 									}
@@ -1183,8 +1184,8 @@ namespace Report
 											pageNumber = 1;
 
 											if( !(j < 0 ) ){
-												pageNumber = j / extentionMakeExcelSheetPageBreak;
-												if( ((j-1) % extentionMakeExcelSheetPageBreak) != 0 ){
+												pageNumber = (j+1) / extentionMakeExcelSheetPageBreak;
+												if( ((j+1) % extentionMakeExcelSheetPageBreak) != 0 ){
 													pageNumber ++;
 												}
 											}
@@ -1360,6 +1361,8 @@ namespace Report
 								}
 
 
+							} else if( createExcelMax == 1 && this._oExcel != null ){
+								this._oExcel.Release();
 							}
 						}
 					}
@@ -1685,7 +1688,11 @@ namespace Report
 
 				for( int x = cell[0,0]; x < cell[0,1]; x++ )
 				{
-					if( backgroundWorker_Cancel(w,e) ){ return; }
+					if( backgroundWorker_Cancel(w,e) ){
+						if( bSave ){
+							this._o.ConfigWriterClose();
+						}
+						return ; }
 
 					for( int y = cell[1,0]; y < cell[1,1]; y++ )
 					{
