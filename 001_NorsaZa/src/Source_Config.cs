@@ -84,7 +84,7 @@ public class main_config_args {
 			}
 			if(Arg == (	("-FileCSVFormatHeaderType")				).ToLower()	) {
 				ArgsConfig		= false;ArgsXLS	= false; 
-				ArgsCSV			= true;ArgsIMG	= false; 
+				ArgsCSV			= false;ArgsIMG	= false; 
 				ArgsDBA			= false;ArgsDBH	= false; 
 				ArgsSDIR		= false;ArgsSFILE	= false; 
 				_o.SetOpenCSV_Format( 0 );
@@ -93,7 +93,7 @@ public class main_config_args {
 			}
 			if(Arg == (	("-FileCSVFormatHeaderTypeSystem")				).ToLower()	) {
 				ArgsConfig		= false;ArgsXLS	= false; 
-				ArgsCSV			= true;ArgsIMG	= false; 
+				ArgsCSV			= false;ArgsIMG	= false; 
 				ArgsDBA			= false;ArgsDBH	= false; 
 				ArgsSDIR		= false;ArgsSFILE	= false; 
 				_o.SetOpenCSV_Format( 1 );
@@ -102,7 +102,7 @@ public class main_config_args {
 			}
 			if(Arg == (	("-FileCSVFormatHeader")				).ToLower()	) {
 				ArgsConfig		= false;ArgsXLS	= false; 
-				ArgsCSV			= true;ArgsIMG	= false; 
+				ArgsCSV			= false;ArgsIMG	= false; 
 				ArgsDBA			= false;ArgsDBH	= false; 
 				ArgsSDIR		= false;ArgsSFILE	= false; 
 				_o.SetOpenCSV_Format( 2 );
@@ -118,7 +118,7 @@ public class main_config_args {
 			}
 			if(Arg == (	("-FileCSVImgSrc")				).ToLower()	) {
 				ArgsConfig		= false;ArgsXLS	= false; 
-				ArgsCSV			= false;ArgsIMG	= true; 
+				ArgsCSV			= false;ArgsIMG	= false; 
 				ArgsDBA			= false;ArgsDBH	= false; 
 				ArgsSDIR		= false;ArgsSFILE	= false; 
 				_o.SetOpenCSV_ImgSrc(true);
@@ -127,7 +127,7 @@ public class main_config_args {
 			}
 			if(Arg == (	("-FileCSVSort")				).ToLower()	) {
 				ArgsConfig		= false;ArgsXLS	= false; 
-				ArgsCSV			= false;ArgsIMG	= true; 
+				ArgsCSV			= false;ArgsIMG	= false; 
 				ArgsDBA			= false;ArgsDBH	= false; 
 				ArgsSDIR		= false;ArgsSFILE	= false; 
 				_o.SetOpenCSV_Sort(true);
@@ -389,9 +389,9 @@ public class main_config_args {
 		//CSV UTF_8
 		if(_o.GetOpenCSV_Code() == ("utf-8")	) {	fghf += " -FileCSVCodeUTF8";	}
 		//CSVフォーマット
-		if(_o.GetOpenCSV_Format() == 0	) {	fghf += " -FileCSVFormatHeader";	}
-		else if(_o.GetOpenCSV_Format() == 1	) {	fghf += " -FileCSVFormatHeaderType";	}
-		else if(_o.GetOpenCSV_Format() == 2	) {	fghf += " -FileCSVFormatHeaderTypeSystem";	}
+		if(_o.GetOpenCSV_Format() == 0	) {	fghf += " -FileCSVFormatHeaderType";	}
+		else if(_o.GetOpenCSV_Format() == 1	) {	fghf += " -FileCSVFormatHeaderTypeSystem";	}
+		else if(_o.GetOpenCSV_Format() == 2	) {	fghf += " -FileCSVFormatHeader";	}
 		//CSV読み込み行管理
 		if(_o.GetOpenCSV_ImgN() > 0	) {fghf += " -FileCSVImgN "			+ _o.GetOpenCSV_ImgN();}
 		if(_o.GetOpenCSV_ImgSrc() == true	) {	fghf += " -FileCSVImgSrc";	}
@@ -417,8 +417,8 @@ public class main_config_args {
 		else if(_o.GetSaveType() == 2		) {	fghf += " -SaveTypeFileSheet";	}
 		//出力先
 		if(_o.GetSaveDir() != ("")		) {fghf += " -SaveDir \""	+ _o.GetSaveDir()+ "\"";}
-		if(_o.GetSaveFile() != ("")		) {fghf += " -SaveFile \""	+ _o.GetSaveFile()+ "\"";
-		}else if(_o.GetSaveFilePDF() == 1		) {	fghf += " -SaveFilePdf";	
+		if(_o.GetSaveFile() != ("")		) {fghf += " -SaveFile \""	+ _o.GetSaveFile()+ "\"";}
+		if(_o.GetSaveFilePDF() == 1		) {	fghf += " -SaveFilePdf";	
 		}else if(_o.GetSaveFilePDF() == 2		) {	fghf += " -SaveFilePdfCombine";	
 		}else if(_o.GetSaveFilePDF() == 3		) {	fghf += " -SaveFilePdfCombineClean";	}
 		if(_o.GetSaveFilePDF_Fname() != ("")	) {fghf += " -SaveFilePdfFname \""	+ _o.GetSaveFilePDF_Fname()+ "\"";}
