@@ -40,6 +40,16 @@ namespace Report.Tests
             Start(false, "-Config", config);
             Assert.Equal(2, Get<DataGridView>(Form, "iData").Rows.Count);
             Assert.Equal("A1", Get<DataGridView>(Form, "iData").Columns[0].ToolTipText);
+
+            // 設定を書けないときの引数でも、同じデータと形式を読み直す
+            var o = Get<main>(Form, "_o");
+            o.SetOpenCSV_Format(1);
+            o.SetOpenDatabase(new System.Collections.Hashtable { ["LorralinPcmLayer"] = "道路" });
+            string args = Get<main_config_args>(o, "_oConfigArgs").Create("");
+            var again = new main(typeof(fMain).Assembly.Location,
+                System.Text.RegularExpressions.Regex.Matches(args, "\"[^\"]*\"|\\S+").Cast<System.Text.RegularExpressions.Match>().Select(m => m.Value.Trim('"')).ToArray());
+            Assert.Equal(1, again.GetOpenCSV_Format());
+            Assert.Equal(o.GetOpenCSV(), again.GetOpenCSV());
         }
 
         [Fact]
@@ -116,6 +126,21 @@ namespace Report.Tests
             {
                 Assert.True(b.Workbook.Worksheets[1].Cells["A1"].Style.Font.Bold);
             }
+
+            // R:G:B 形式で保存された塗りつぶし色も読み込む
+            string config = File("temp.config");
+            System.IO.File.WriteAllText(config, System.IO.File.ReadAllText(config).Replace("\"cell_style_font_fill_ID\" value=\"\"", "\"cell_style_font_fill_ID\" value=\"255:0:0\""));
+            OnDialog<fMainDialog_Open>(d => Click(d, "btOpen"));
+            Call(Form, "fMain_KeyDown", null, new KeyEventArgs(Keys.Control | Keys.O));
+            WaitIdle();
+            System.Drawing.Color fill = System.Drawing.Color.Empty;
+            OnDialog<fMainDialog_DataStyle>(d =>
+            {
+                fill = Get<PictureBox>(d, "iFont_Fill_Color").BackColor;
+                Click(d, "btCancel");
+            });
+            Call(Form, "iData_CellSettings", null, new DataGridViewCellEventArgs(0, 0));
+            Assert.Equal(System.Drawing.Color.Red.ToArgb(), fill.ToArgb());
         }
 
         [Fact]
@@ -133,6 +158,14 @@ namespace Report.Tests
                 Assert.Equal("2/2", b.Workbook.Worksheets["No2"].Cells["C1"].Text);
                 Assert.Equal("佐藤", b.Workbook.Worksheets["No2"].Cells["B2"].Text);
             }
+
+            // テンプレートが無くなっていれば、生成は止まらずにそのエラーを示す
+            System.IO.File.Delete(File("temp.xlsx"));
+            Exception error = null;
+            Get<System.ComponentModel.BackgroundWorker>(Form, "backgroundWorker").RunWorkerCompleted += (s, e) => error = e.Error;
+            Make();
+            Assert.Null(error);
+            Assert.Equal("テンプレートファイル[temp.xlsx]を開けません", Status);
         }
 
         [Fact]

@@ -246,8 +246,10 @@ public class mainLog
 		var invalidPathChars = System.IO.Path.GetInvalidFileNameChars( );
 		for(int i = 0; i < invalidPathChars.Length; i++) { r = r.Replace( invalidPathChars[i].ToString() , "" ); }
 		if(r != name ) {
-			_vMsg	= _vMsg + "ファイル名[" + name + "]に使用できない文字列が含まれるため[" + r + "]へ変更しました。";
+			var pending	= _vMsg;
+			_vMsg	= "ファイル名[" + name + "]に使用できない文字列が含まれるため[" + r + "]へ変更しました。";
 			Save(  dir + "\\" + r + ".fname" );
+			_vMsg	= pending;
 		}
 
 		name	= r;

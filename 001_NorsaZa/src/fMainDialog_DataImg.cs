@@ -67,7 +67,10 @@ namespace Report
                 {
                     using (FileStream s = new FileStream(f, FileMode.Open, FileAccess.Read))
                     {
-                        iImg.Image = Image.FromStream(s);
+                        using (Image i = Image.FromStream(s))
+                        {
+                            iImg.Image = new Bitmap(i);
+                        }
                     }
                 }
                 catch (Exception)

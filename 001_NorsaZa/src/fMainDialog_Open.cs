@@ -585,6 +585,8 @@ namespace Report
 				Rectangle r         = new Rectangle(x, y, x2, y2);
 				r.Inflate(1, 1);
 				ControlPaint.DrawBorder(oGraphics, r, Color.Red, ButtonBorderStyle.Solid);
+				oPen.Dispose();
+				oGraphics.Dispose();
 			}
 		}
 		#endregion
@@ -733,7 +735,7 @@ namespace Report
 				if (_o.GetFunctionLorralinPcm()) {
 					if (_oLorralinPcmAx != null) {
 					if (ext == ".pcm") {
-						index            = 5;
+						index            = _o.GetFunctionDatabase() ? 5 : 2;
 					}
 					}
 				}
@@ -917,7 +919,7 @@ namespace Report
 		#endregion
 		#region iSave_KeyPress
 		/*====================================================================================================*
-		 [ファイル名文字入力]
+		 [ファイル名（パス）文字入力]
 		 *====================================================================================================*/
 		private void iSave_KeyPress(
 			object sender,
@@ -926,7 +928,7 @@ namespace Report
 		{
 			/* バックスペースキーなら入力を許可する */
 			if (e.KeyChar != '\b') {
-			char[] invalidFileChars     = System.IO.Path.GetInvalidFileNameChars();
+			char[] invalidFileChars     = System.IO.Path.GetInvalidPathChars();
 			for (int i = 0; i <= invalidFileChars.Length - 1; ++i) {
 				if (e.KeyChar == invalidFileChars[i])
 				{

@@ -2694,7 +2694,7 @@ namespace Report
                     string[] sd = _o.GetOpenIMG().Split('\\');
                     int _i = sd.Length;
                     string[] vs = fname.Split('\\');
-                    string _up = vs[_i];
+                    string _up = _i < vs.Length ? vs[_i] : "";
                     if (uid == _up)
                     {
                         for (int i = _i; i < vs.Length; i++)

@@ -91,12 +91,13 @@ namespace Report
 
         private void Logs(string name, Exception e, string? msg)
         {
-            _LogsMessage += $"{e.Message.Replace("\r", "").Replace("\n", "")}\n";
+            string m = $"{e.Message.Replace("\r", "").Replace("\n", "")}\n";
+            _LogsMessage += m;
             if (msg != null)
             {
-                _LogsMessage = msg;
+                _LogsMessage = m = msg;
             }
-            _Logs += $"{name}|{_LogsMessage}";
+            _Logs += $"{name}|{m}";
         }
 
         private int GetInfoN(string type)
@@ -259,6 +260,7 @@ namespace Report
             readerHeaderName = null;
             readerHeaderType = null;
             bool action = false;
+            (reader as System.Data.IDataReader)?.Close();
             reader = qCMD(query);
             if (reader != null)
             {

@@ -225,7 +225,7 @@ namespace Report
 						string bk = int.Parse(vs[1]).ToString("X2");
 						string gn = int.Parse(vs[2]).ToString("X2");
 
-						v = rg + bk + gn;
+						v = "FF" + rg + bk + gn;
 					}
 				}
 				catch (System.Exception)
@@ -1174,7 +1174,7 @@ namespace Report
 								_vNumber_FormatType_Date.Add(new string[] { "2017/10/20", "yyyy/m/d;@" });
 								_vNumber_FormatType_Date.Add(new string[] { "2017/10/20 1:30 PM", "[$-en-US]yyyy/m/d h:mm AM/PM;@" });
 								_vNumber_FormatType_Date.Add(new string[] { "2017/10/20 13:30", "yyyy/m/d h:mm;@" });
-								_vNumber_FormatType_Date.Add(new string[] { "10/20 13:30", "m/d;@" });
+								_vNumber_FormatType_Date.Add(new string[] { "10/20 13:30", "m/d h:mm;@" });
 
 								_nNumber_FormatType_Date = nf;
 							}
@@ -1879,8 +1879,10 @@ namespace Report
 
 			if (text != null && text != "")
 			{
-				System.Drawing.Font f = new Font("MS UI Gothic", 10);
-				g.DrawString(text, f, Brushes.Black, 8, 8);
+				using (System.Drawing.Font f = new Font("MS UI Gothic", 10))
+				{
+					g.DrawString(text, f, Brushes.Black, 8, 8);
+				}
 			}
 		}
 

@@ -855,7 +855,9 @@ namespace Report
                                         _o.SysLog(_oLorralinPcmAx.Logs());
                                     }
                                 }
-                                _vLorralinPcmAxLayerDatabase = _oLorralinPcmAx.DatabaseType(name[i], (string)_info["LorralinPcmLayerType"]);
+                                else {
+                                    _vLorralinPcmAxLayerDatabase = _oLorralinPcmAx.DatabaseType(name[i], (string)_info["LorralinPcmLayerType"]);
+                                }
                                 break;
                             }
                         }

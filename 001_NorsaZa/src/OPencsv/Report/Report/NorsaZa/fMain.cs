@@ -114,6 +114,7 @@ namespace Report
         {
             Graphics g = CreateGraphics();
             _o.SetDPI(g.DpiX, g.DpiY);
+            g.Dispose();
 
             /*
              * リサイズ可能状態ではDPIの変更がWindows側に実装されているため
@@ -276,7 +277,7 @@ namespace Report
                     gMenu.AutoSize = false;
                     gMenu.ImageScalingSize = new Size(
                         _o.GetDPIXScale(gMenu.ImageScalingSize.Width),
-                        _o.GetDPIXScale(gMenu.ImageScalingSize.Height)
+                        _o.GetDPIYScale(gMenu.ImageScalingSize.Height)
                         );
                     gMenu.ResumeLayout();
                     gMenu.AutoSize = true;
@@ -388,7 +389,7 @@ namespace Report
 
             int nAjust = _o.GetDPIXScale(35);
             int N1 = _o.GetDPIYScale(100);
-            int N2 = _o.GetDPIYScale(135);
+            int N2 = _o.GetDPIXScale(135);
 
             gData.Width = n - nAjust;
             gData.Height = v - N1;
