@@ -53,8 +53,7 @@ namespace Interface
                         try
                         {
                             // 指定した実行可能ファイルに対して、設定ファイルを開いてConfigurationオブジェクトを返す
-                            System.Configuration.Configuration config =
-                                ConfigurationManager.OpenMappedExeConfiguration(
+                            ConfigurationManager.OpenMappedExeConfiguration(
                                 new ExeConfigurationFileMap { ExeConfigFilename = fname }, ConfigurationUserLevel.None);
 
                             f = false;
