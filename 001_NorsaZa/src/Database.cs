@@ -149,14 +149,14 @@ namespace Report
         }
 
         /* File */
-        public bool Set(string type, string DataSorce)
+        public bool Set(string type, string DataSource)
         {
             bool action = false;
             int n = GetInfoN(type);
             if (n != -1)
             {
                 _Type = _dbInfoType[n];
-                _ConnectionString = _dbInfoConnectionString[n].Replace("[@DataSource]", DataSorce);
+                _ConnectionString = _dbInfoConnectionString[n].Replace("[@DataSource]", DataSource);
                 action = true;
             }
             return action;
@@ -372,12 +372,12 @@ namespace Report
             return query;
         }
 
-        public string[]? qReaHeaderName()
+        public string[]? qReadHeaderName()
         {
             return readerHeaderName;
         }
 
-        public Type[]? qReaHeaderType()
+        public Type[]? qReadHeaderType()
         {
             return readerHeaderType;
         }

@@ -78,7 +78,7 @@ namespace Report
             return px;
         }
         // ピクセルをEMUに変換
-        private int px2mtu(int v)
+        private int px2emu(int v)
         {
             int emu = v * EMU_PER_PIXEL;
             return emu;
@@ -338,31 +338,31 @@ namespace Report
             }
             return r;
         }
-        public void SetSheetTarget(List<string> delSeetNames, int dataSheetIdx)
+        public void SetSheetTarget(List<string> delSheetNames, int dataSheetIdx)
         {
             
-            if (String.IsNullOrEmpty(delSeetNames[0]))
+            if (String.IsNullOrEmpty(delSheetNames[0]))
             {
             }
             else{
                 try
                 {
                     int i = 0;
-                    foreach (string seetName in delSeetNames)
+                    foreach (string sheetName in delSheetNames)
                     {
-                        if(dataSheetIdx > _o.Workbook.Worksheets[seetName].Index)
+                        if(dataSheetIdx > _o.Workbook.Worksheets[sheetName].Index)
                         {
                             i = i + 1;
                             SetDataSheetIndex(i);
                         }
                             
-                        _o.Workbook.Worksheets.Delete(seetName);
+                        _o.Workbook.Worksheets.Delete(sheetName);
                         
                     }
                     
                     var _sheetNames = new List<string>();
-                    var _sheetAddresA = new List<string>();
-                    var _sheetAddresB = new List<string>();
+                    var _sheetAddressA = new List<string>();
+                    var _sheetAddressB = new List<string>();
                     var _sheetIndexNo = new List<int>();
 
                     for (int n = 0; n < _vSheets.Length; n++)
@@ -379,13 +379,13 @@ namespace Report
 
                     foreach (int n in _sheetIndexNo)
                     {
-                        _sheetAddresA.Add(_vSheetsPrintAreaRangeA[n]);
-                        _sheetAddresB.Add(_vSheetsPrintAreaRangeB[n]);
+                        _sheetAddressA.Add(_vSheetsPrintAreaRangeA[n]);
+                        _sheetAddressB.Add(_vSheetsPrintAreaRangeB[n]);
                     }
 
                     _vSheets = _sheetNames.ToArray();
-                    _vSheetsPrintAreaRangeA = _sheetAddresA.ToArray();
-                    _vSheetsPrintAreaRangeB = _sheetAddresB.ToArray();
+                    _vSheetsPrintAreaRangeA = _sheetAddressA.ToArray();
+                    _vSheetsPrintAreaRangeB = _sheetAddressB.ToArray();
 
                 }
                 catch (Exception e)

@@ -38,7 +38,7 @@ namespace Report
 
         private main _o = null;
         private mainExcel _oExcel = null;
-        private fMain_Worker _oWoker = null;
+        private fMain_Worker _oWorker = null;
 
         private string _vTitle = "";
 
@@ -138,7 +138,7 @@ namespace Report
             }
 
             //ワーカー初期化
-            _oWoker = new fMain_Worker(this, _o,
+            _oWorker = new fMain_Worker(this, _o,
                 backgroundWorker, Progress, iStatusMsg, iData, iDataHeader);
 
             //Ribbonメニュー作成
@@ -320,7 +320,7 @@ namespace Report
                 pcm.Release();
             }
             _oExcel.Close();
-            _oWoker.Release();
+            _oWorker.Release();
         }
         private void fMain_KeyDown(object sender, KeyEventArgs e)
         {
@@ -694,7 +694,7 @@ namespace Report
         {
             var ix = iExcelSheet.SelectedIndex;
             _o.ConfigSetSheet(ix + 1);
-            var range = _oWoker.GetExcelSheetPrintAreaRange(ix);
+            var range = _oWorker.GetExcelSheetPrintAreaRange(ix);
             if (range != null)
             {
                 iExcelSheetPrintAreaRangeA.Text = range[0];
@@ -791,7 +791,7 @@ namespace Report
             DataGridViewColumn c = _o.DataGetSelect();
             if (c != null)
             {
-                _oWoker.StatusDataHeaderCellName(c.Index);
+                _oWorker.StatusDataHeaderCellName(c.Index);
             }
 
             iData_Reset();
@@ -842,7 +842,7 @@ namespace Report
                             iEnableCellStyle();
 
                             // ステータス更新
-                            _oWoker.StatusDataHeaderCellName(col.Index);
+                            _oWorker.StatusDataHeaderCellName(col.Index);
                             
                         }
                     }
@@ -874,7 +874,7 @@ namespace Report
             DataGridViewColumn col = _o.DataGetSelect();
             if (col != null)
             {
-                _oWoker.StatusDataHeaderCellName(col.Index);
+                _oWorker.StatusDataHeaderCellName(col.Index);
             }
         }
 
@@ -886,7 +886,7 @@ namespace Report
         internal void lExcelCellNameCopy_Click(object sender, EventArgs e)
         {
             string s = lExcelCellName.Text;
-            if (_oExcel.SynclLoaded())
+            if (_oExcel.SyncLoaded())
             {
                 _oExcel.SyncCellName("[" + s + "]");
             }
@@ -1115,7 +1115,7 @@ namespace Report
 
                     if (ribbon_setting.Visible)
                     {
-                        if (!_oExcel.SynclLoaded())
+                        if (!_oExcel.SyncLoaded())
                         {
                             helpItem.setHelpItem(HelpItems.excelOpen);
                         }
@@ -1315,7 +1315,7 @@ namespace Report
             switch(proc)
             {
                 case "syncTmpCel":
-                    if (_oExcel.SynclLoaded()
+                    if (_oExcel.SyncLoaded()
                         && isColumnHeaderSelected)
                     {
                         string msg = "<div style='float:left;'>" +
@@ -1358,7 +1358,7 @@ namespace Report
             c1SuperTooltip1.Hide();
             if(_o.DataExists()){
                 _o.ProcSet_CellName();
-                _oWoker.StatusData();
+                _oWorker.StatusData();
             }
         }
         /// <summary>
@@ -1460,7 +1460,7 @@ namespace Report
                     tooltipHandler("syncTmpCel");
                 }
                 //ここでもTipを閉じる
-                helpItem.setHelpItem(isHelp ? (_oExcel.SynclLoaded() ? (bX ? HelpItems.cellAddressUnSet : HelpItems.cellAddressSet) : (bX ? HelpItems.cellAddressUnSet : HelpItems.cellAddressSetInput)) : HelpItems.none);
+                helpItem.setHelpItem(isHelp ? (_oExcel.SyncLoaded() ? (bX ? HelpItems.cellAddressUnSet : HelpItems.cellAddressSet) : (bX ? HelpItems.cellAddressUnSet : HelpItems.cellAddressSetInput)) : HelpItems.none);
                 tooltipHandler("hint");
             }
         }
@@ -1795,7 +1795,7 @@ namespace Report
             iData_ResetView();
             #endregion
 
-            _oWoker.Status(sw);
+            _oWorker.Status(sw);
         }
 
         public void WorkerStatus_OpenEnabled()

@@ -332,7 +332,7 @@ namespace Report
 
 		private CheckBox iImageResize;
 
-		private GroupBox gSheePage;
+		private GroupBox gSheetPage;
 
 		private TextBox iSheetPageFormat;
 
@@ -497,8 +497,8 @@ namespace Report
 		/// </summary>
 		/// <param name="o">main クラス</param>
 		/// <param name="title">タイトル</param>
-		/// <param name="stye">スタイル</param>
-		public fMainDialog_DataStyle(main o, string title, System.Collections.Hashtable stye)
+		/// <param name="style">スタイル</param>
+		public fMainDialog_DataStyle(main o, string title, System.Collections.Hashtable style)
 		{
 			_vMode = "Cell";
 
@@ -506,7 +506,7 @@ namespace Report
 			_o = o;
 
 			// スタイル
-			_vStyle = stye;
+			_vStyle = style;
 
 			// タイトル
 			this.Text = title;
@@ -682,7 +682,7 @@ namespace Report
 			{
 				// 項目表示
 				gSheet.Visible = _fgSheet;
-				gSheePage.Visible = _fgSheetPage;
+				gSheetPage.Visible = _fgSheetPage;
 				gFont.Visible = _fgFont;
 				gPosition.Visible = _fgPosition;
 				gFormat.Visible = _fgFormat;
@@ -717,9 +717,9 @@ namespace Report
 					hy += gSheet.Height + hx;
 
 					// 座標
-					gSheePage.Top = hy;
-					gSheePage.Left = wx;
-					hy += gSheePage.Height + hx;
+					gSheetPage.Top = hy;
+					gSheetPage.Left = wx;
+					hy += gSheetPage.Height + hx;
 
 					// シート情報
 					if (_fgSheet)
@@ -1570,7 +1570,7 @@ namespace Report
 		}
 
 		/// <summary>
-		/// ■数字のみの制御 for fMainDialog_DataStyle2
+		/// ■数字のみの制御 for fMainDialog_DataStyle
 		/// </summary>
 		private void iNumber_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
@@ -1578,7 +1578,7 @@ namespace Report
 		}
 
 		/// <summary>
-		/// ■数字のみの制御 for fMainDialog_DataStyle3
+		/// ■数字のみの制御 for fMainDialog_DataStyle
 		/// </summary>
 		private void iNumber_GotFocus(object sender, System.EventArgs e)
 		{
@@ -1592,7 +1592,7 @@ namespace Report
 		}
 
 		/// <summary>
-		/// ■数字のみの制御 for fMainDialog_DataStyle5
+		/// ■数字のみの制御 for fMainDialog_DataStyle
 		/// </summary>
 		private void iNumber_LostFocus(object sender, System.EventArgs e)
 		{
@@ -1746,10 +1746,10 @@ namespace Report
 			}
 		}
 
-		#region "Eevents for Font"
+		#region "Events for Font"
 
 		/// <summary>
-		/// ■文字制御 for fMainDialog_DataStyle6
+		/// ■文字制御 for fMainDialog_DataStyle
 		/// </summary>
 		private void iFont_Click(object sender, System.EventArgs e)
 		{
@@ -1887,7 +1887,7 @@ namespace Report
 		}
 
 		/// <summary>
-		/// ■文字制御 for fMainDialog_DataStyle6
+		/// ■文字制御 for fMainDialog_DataStyle
 		/// </summary>
 		private void iFont_Enabled(bool paint)
 		{
@@ -1910,7 +1910,7 @@ namespace Report
 
 		#endregion
 
-		#region "Eevents for Position"
+		#region "Events for Position"
 
 		/// <summary>
 		/// ■配置制御 for fMainDialog_DataStyle
@@ -1988,7 +1988,7 @@ namespace Report
 		}
 
 		/// <summary>
-		/// ■配置制御 for fMainDialog_DataStyle6
+		/// ■配置制御 for fMainDialog_DataStyle
 		/// </summary>
 		private void iPositionView_Click(object sender, System.EventArgs e)
 		{
@@ -1999,7 +1999,7 @@ namespace Report
 
 		#endregion
 
-		#region "Eevents for NumberFormat"
+		#region "Events for NumberFormat"
 
 		/// <summary>
 		/// ■表示形式 for fMainDialog_DataStyle
@@ -2354,7 +2354,7 @@ namespace Report
 
 		#endregion
 
-		#region "Eevents for StyleType"
+		#region "Events for StyleType"
 
 		/// <summary>
 		/// ■選択型制御 for fMainDialog_DataStyle
@@ -2440,7 +2440,7 @@ namespace Report
 
 		#endregion
 
-		#region "Eevents for ImageType"
+		#region "Events for ImageType"
 
 		/// <summary>
 		/// ■写真型制御 for fMainDialog_DataStyle
@@ -2545,7 +2545,7 @@ namespace Report
 
 		#endregion
 
-		#region "Eevents for ColorType"
+		#region "Events for ColorType"
 
 		/// <summary>
 		/// ■カラー型制御 for fMainDialog_DataStyle
@@ -3245,7 +3245,7 @@ namespace Report
 			this.iTextCnvC = new System.Windows.Forms.TextBox();
 			this.iTextCnv = new System.Windows.Forms.CheckBox();
 			this.iTextCnvTypeComma = new System.Windows.Forms.CheckBox();
-			this.gSheePage = new System.Windows.Forms.GroupBox();
+			this.gSheetPage = new System.Windows.Forms.GroupBox();
 			this.lSheetPageFormat = new System.Windows.Forms.Label();
 			this.iSheetPageFormat = new System.Windows.Forms.TextBox();
 			this.lSheetPageCell = new System.Windows.Forms.Label();
@@ -3313,7 +3313,7 @@ namespace Report
 			this.gImageSizePixel.SuspendLayout();
 			this.gSelect.SuspendLayout();
 			this.gText.SuspendLayout();
-			this.gSheePage.SuspendLayout();
+			this.gSheetPage.SuspendLayout();
 			this.gFormat.SuspendLayout();
 			this.gNumber.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.iNumber_DecimalDigit)).BeginInit();
@@ -3770,19 +3770,19 @@ namespace Report
 			this.iTextCnvTypeComma.Text = "区切り文字「 ,　（カンマ）」で改行する";
 			this.iTextCnvTypeComma.UseVisualStyleBackColor = true;
 			// 
-			// gSheePage
+			// gSheetPage
 			// 
-			this.gSheePage.Controls.Add(this.lSheetPageFormat);
-			this.gSheePage.Controls.Add(this.iSheetPageFormat);
-			this.gSheePage.Controls.Add(this.lSheetPageCell);
-			this.gSheePage.Controls.Add(this.iSheetPageCell);
-			this.gSheePage.Controls.Add(this.iSheetPage);
-			this.gSheePage.Location = new System.Drawing.Point(12, 231);
-			this.gSheePage.Name = "gSheePage";
-			this.gSheePage.Size = new System.Drawing.Size(360, 97);
-			this.gSheePage.TabIndex = 200;
-			this.gSheePage.TabStop = false;
-			this.gSheePage.Text = "ページ設定";
+			this.gSheetPage.Controls.Add(this.lSheetPageFormat);
+			this.gSheetPage.Controls.Add(this.iSheetPageFormat);
+			this.gSheetPage.Controls.Add(this.lSheetPageCell);
+			this.gSheetPage.Controls.Add(this.iSheetPageCell);
+			this.gSheetPage.Controls.Add(this.iSheetPage);
+			this.gSheetPage.Location = new System.Drawing.Point(12, 231);
+			this.gSheetPage.Name = "gSheetPage";
+			this.gSheetPage.Size = new System.Drawing.Size(360, 97);
+			this.gSheetPage.TabIndex = 200;
+			this.gSheetPage.TabStop = false;
+			this.gSheetPage.Text = "ページ設定";
 			// 
 			// lSheetPageFormat
 			// 
@@ -4586,7 +4586,7 @@ namespace Report
 			this.Controls.Add(this.gFont);
 			this.Controls.Add(this.gColor);
 			this.Controls.Add(this.gFormat);
-			this.Controls.Add(this.gSheePage);
+			this.Controls.Add(this.gSheetPage);
 			this.Controls.Add(this.gImage);
 			this.Controls.Add(this.btCancel);
 			this.Controls.Add(this.btSave);
@@ -4609,8 +4609,8 @@ namespace Report
 			this.gSelect.PerformLayout();
 			this.gText.ResumeLayout(false);
 			this.gText.PerformLayout();
-			this.gSheePage.ResumeLayout(false);
-			this.gSheePage.PerformLayout();
+			this.gSheetPage.ResumeLayout(false);
+			this.gSheetPage.PerformLayout();
 			this.gFormat.ResumeLayout(false);
 			this.gNumber.ResumeLayout(false);
 			this.gNumber.PerformLayout();

@@ -62,7 +62,7 @@ namespace Report
         private main _o = null;
         private string _type = "";                                                      // 引数タイプ
         private string _fname = "";                                                     // 引数ファイル名
-        private string _fname_datasorce = "";                                           // 画面表示用ファイル名
+        private string _fname_datasource = "";                                           // 画面表示用ファイル名
 
         private Hashtable _info = null;
 
@@ -90,7 +90,7 @@ namespace Report
 
             _o = o;
             _fname = fname.Trim();
-            _fname_datasorce = _fname;
+            _fname_datasource = _fname;
 
             _info = info;
             config.ConfigCopy(_info, info);
@@ -399,7 +399,7 @@ namespace Report
 
                     if (provider == "transact-sql")
                     {
-                        _fname_datasorce = "";
+                        _fname_datasource = "";
 
                         enable_host = true;
                         enable_port = true;
@@ -458,7 +458,7 @@ namespace Report
                         else 
                             if ((provider == "access.mdb") || (provider == "access.accdb"))
                             { 
-                                if (_fInitDataSource == false) this.iConnectionDataSource.Text = _fname_datasorce;
+                                if (_fInitDataSource == false) this.iConnectionDataSource.Text = _fname_datasource;
                             }
 
                         this.iConnection_TextChanged(this.iConnectionDataSource, null);
@@ -504,8 +504,8 @@ namespace Report
                 {
                     if (_type == "")
                     {
-                        _fname_datasorce = TextBox.Text.Trim();
-                        if ((_fname_datasorce != "") && (System.IO.File.Exists(_fname_datasorce)))
+                        _fname_datasource = TextBox.Text.Trim();
+                        if ((_fname_datasource != "") && (System.IO.File.Exists(_fname_datasource)))
                         {
                             TextBox.ForeColor = System.Drawing.Color.Black;
                             iConnection.Enabled = true;
@@ -776,7 +776,7 @@ namespace Report
                     }
                     else if ((name == "access.mdb") || (name == "access.accdb"))
                     {
-                        proc = _oDatabase.Set(name, _fname_datasorce);
+                        proc = _oDatabase.Set(name, _fname_datasource);
                     }
                 }
             }

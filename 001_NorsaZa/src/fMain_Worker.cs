@@ -16,7 +16,7 @@ namespace Report
 		//
 		// properties
 		//
-		private fMain				_				= null;
+		private fMain				_m				= null;
 		private main				_o				= null;
 		private mainLog				_oLog			= null;
 		private Excel				_oExcel			= null;
@@ -52,7 +52,7 @@ namespace Report
 			//
 			// Guiとオブジェクト
 			//
-			_				= _form;
+			_m				= _form;
 			_o				= o;
 			_oLog			= new mainLog();
 
@@ -84,7 +84,7 @@ namespace Report
 		{
 			// GUI側へ通知
 			if( !sw ){
-				_.iExcel_Close();
+				_m.iExcel_Close();
 				this.iStatusMsg.Text = "";
 			}
 
@@ -591,8 +591,8 @@ namespace Report
 												if( ln == null ){ break; }
 												if( getRow == 0 )
 												{
-													string[]	ln_name = oDatabase.qReaHeaderName();
-													Type[]		ln_type = oDatabase.qReaHeaderType();
+													string[]	ln_name = oDatabase.qReadHeaderName();
+													Type[]		ln_type = oDatabase.qReadHeaderType();
 
 													this._o.DataSet(	ln_name, 
 																		ln_type);
@@ -958,7 +958,7 @@ namespace Report
 					int	pageDataOpen	= this.iData.Rows.Count;
 					int	pageDataMax		= pageDataOpen;
 
-					bool	pageDataExists = this._o.ProcDataRowsEixsts();
+					bool	pageDataExists = this._o.ProcDataRowsExists();
 					if( pageDataExists ){
 						pageDataMax = this._o.ProcDataRowsCount();
 					}
@@ -967,7 +967,7 @@ namespace Report
 					{
 						if( backgroundWorker_Cancel(w,e) ){ return; }
 
-						if( pageDataExists && !this._o.ProcDataRowsEixsts(j) ){ continue; }
+						if( pageDataExists && !this._o.ProcDataRowsExists(j) ){ continue; }
 
 						pageData++;
 
@@ -1374,7 +1374,7 @@ namespace Report
 				// ページ範囲からExcelファイル作成
 				if( this._o.GetSaveType() == 2 )
 				{
-					int	rowids = this._o.ProcDataRowsEixsts() ? this._o.ProcDataRowsCount() : this.iData.Rows.Count;
+					int	rowids = this._o.ProcDataRowsExists() ? this._o.ProcDataRowsCount() : this.iData.Rows.Count;
 					this._oExcel.SetPrintPageBreak(new string[2]{this._o.GetSaveRangeA(), this._o.GetSaveRangeB()}, rowids);
 				}
 
@@ -1876,7 +1876,7 @@ namespace Report
 		{
 			if( !this._vStatusMsgError )
 			{
-				this._.WorkerStatus(true);
+				this._m.WorkerStatus(true);
 			}
 
 			if( this._o.ProcModeOpen() || this._o.ProcModeOpenExcel() )
@@ -1910,7 +1910,7 @@ namespace Report
 
 				// 実施したプロセスに対する必要なものを開くように出来ないため、
 				// プロセス中に失敗した場合、強制的にExcelの読込のみ可能にする
-				this._.WorkerStatus_OpenEnabled();
+				this._m.WorkerStatus_OpenEnabled();
 
 				this._vProgressStyle = ProgressBarStyle.Blocks;
 				this.Progress.Style = this._vProgressStyle;
@@ -1940,11 +1940,11 @@ namespace Report
 
 					for( int i = 0; i < sheets.Length; i++ )
 					{
-						this._.WorkerStatus_ExcelSheetItemsAdd(sheets[i]);
+						this._m.WorkerStatus_ExcelSheetItemsAdd(sheets[i]);
 						this._vExcelSheetPrintAreaRange.Add(this._oExcel.GetSheetPrintAreaRange(i));
 					}
 
-					this._.WorkerStatus_ExcelSheetSet( (this._o.GetOpenXLS_Sheet() - 1) );
+					this._m.WorkerStatus_ExcelSheetSet( (this._o.GetOpenXLS_Sheet() - 1) );
 				}
 			}
 
@@ -1977,13 +1977,13 @@ namespace Report
 				}
 			}
 
-			_.WorkerStatus_ExcelSheetRange();
+			_m.WorkerStatus_ExcelSheetRange();
 
-			_.iEnabled();
+			_m.iEnabled();
 
 			// Excel読込ができないときForced
 			if( forcedExcelLoadEnabled ){
-				_.WorkerStatus_ExcelLoadEnabled();
+				_m.WorkerStatus_ExcelLoadEnabled();
 			}
 		}
 
@@ -1991,7 +1991,7 @@ namespace Report
 		{
 			this.StatusData();
 
-			if( this._o.ProcDataRowsEixsts() )
+			if( this._o.ProcDataRowsExists() )
 			{
 				List<int>	iDataRows = this._o.ProcDataRowsGet();
 				if( iDataRows != null ){
@@ -2006,7 +2006,7 @@ namespace Report
 		{
 			this.StatusData();
 
-			_.iEnabled();
+			_m.iEnabled();
 		}
 
 

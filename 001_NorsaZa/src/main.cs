@@ -16,7 +16,7 @@ namespace Report
 {
     public class main
     {
-        public const string _DEV_PDF_FNAME_CONBINE = "@.pdf";
+        public const string _DEV_PDF_FNAME_COMBINE = "@.pdf";
         public const string _DEV_PDF_FNAME_DIR     = "[主キー].pdf";
 
         #region [DPI：DPI指定でスケールに合わせる為の処理 --- Version 1.0.0.0 (2018.02.23)]
@@ -490,38 +490,38 @@ namespace Report
 
         public bool OpenProcCSV()
         {
-            bool resulut=false;
+            bool result=false;
             string ext=Path.GetExtension(GetOpenCSV()).ToLower();
-            if (ext==".csv") resulut=true;
-            return (resulut);
+            if (ext==".csv") result=true;
+            return (result);
         }
         public bool OpenProcDatabaseSQL()
         {
-            bool resulut=false;
+            bool result=false;
             string ext=Path.GetExtension(GetOpenCSV()).ToLower();
-            if (ext==".sql") resulut=true;
-            return (resulut);
+            if (ext==".sql") result=true;
+            return (result);
         }
         public bool OpenProcDatabaseAccessMDB()
         {
-            bool resulut=false;
+            bool result=false;
             string ext=Path.GetExtension(GetOpenCSV()).ToLower();
-            if (ext==".mdb") resulut=true;
-            return (resulut);
+            if (ext==".mdb") result=true;
+            return (result);
         }
         public bool OpenProcDatabaseAccessACCDB()
         {
-            bool resulut=false;
+            bool result=false;
             string ext=Path.GetExtension(GetOpenCSV()).ToLower();
-            if (ext==".accdb") resulut=true;
-            return (resulut);
+            if (ext==".accdb") result=true;
+            return (result);
         }
         public bool OpenProcLorralinPcm()
         {
-            bool resulut=false;
+            bool result=false;
             string ext=Path.GetExtension(GetOpenCSV()).ToLower();
-            if (ext==".pcm") resulut=true;
-            return (resulut);
+            if (ext==".pcm") result=true;
+            return (result);
         }
         public string GetOpenIMG()
         {
@@ -583,13 +583,13 @@ namespace Report
         public bool ExistsSaveDir()
         {
             bool flag=false;
-            string resulut="";
+            string result="";
             if (GetSaveType()==0)
-                resulut=GetSaveDir();
+                result=GetSaveDir();
             else
-                resulut=Path.GetDirectoryName(GetSaveFile());
-            resulut=resulut.Trim();
-            if (resulut!="") if (Directory.Exists(resulut)) flag=true;
+                result=Path.GetDirectoryName(GetSaveFile());
+            result=result.Trim();
+            if (result!="") if (Directory.Exists(result)) flag=true;
             return (flag);
         }
         public int GetSaveFilePDF()
@@ -608,7 +608,7 @@ namespace Report
         public string SetSaveFilePDF_Fname(string v)
         {
             //ファイル名として使えない時は、[@.pdf]を使う
-            _vSaveFilePDF_Fname=Fname(v,_DEV_PDF_FNAME_CONBINE);
+            _vSaveFilePDF_Fname=Fname(v,_DEV_PDF_FNAME_COMBINE);
             return (_vSaveFilePDF_Fname);
         }
         public string GetSave()
@@ -645,7 +645,7 @@ namespace Report
         private string _vProcDataSetLog="";
         private List<int> _vProcDataRows=null;
 
-        AppDomain _vProcMakeExtention=null;
+        AppDomain _vProcMakeExtensionDomain=null;
         Interface.Excel _vProcMakeExtensionLoad=null;
 
         public void ProcSet_Open()
@@ -709,13 +709,13 @@ namespace Report
             if (_vProcDataRows==null) _vProcDataRows=new List<int>();
             _vProcDataRows.Add(n);
         }
-        public bool ProcDataRowsEixsts()
+        public bool ProcDataRowsExists()
         {
             bool flag=false;
             if (_vProcDataRows!=null) if (_vProcDataRows.Count>0) flag=true;
             return (flag);
         }
-        public bool ProcDataRowsEixsts(int n)
+        public bool ProcDataRowsExists(int n)
         {
             bool flag=false;
             if (_vProcDataRows!=null) if (_vProcDataRows.Contains(n)) flag=true;
@@ -806,15 +806,15 @@ namespace Report
         }
         public string ConfigGetStyleCellName(string name,bool def,out Color status)
         {
-            string resulut=_oConfig.GetStyleCellName(name,def);
-            status=ConfigGetStyleCellStatus(resulut);
-            return (resulut);
+            string result=_oConfig.GetStyleCellName(name,def);
+            status=ConfigGetStyleCellStatus(result);
+            return (result);
         }
         public string ConfigGetStyleCellType(string name,string type)
         {
-            string resulut=_oConfig.GetStyleCellType(name);
-            if (resulut=="") resulut=type;
-            return (resulut);
+            string result=_oConfig.GetStyleCellType(name);
+            if (result=="") result=type;
+            return (result);
         }
         public Color ConfigGetStyleCellStatus(string cell_name)
         {
@@ -976,44 +976,44 @@ namespace Report
         }
         public bool ConfigCopy()
         {
-            bool resulut=false;
+            bool result=false;
             if (GetOpenXLS_CellStyle()) {
                 DataGridViewColumn c=DataGetSelect();
-                if (c!=null) resulut=_oConfig.Copy(c.Name);
+                if (c!=null) result=_oConfig.Copy(c.Name);
             }
-            return (resulut);
+            return (result);
         }
         public bool ConfigCopyStatus()
         {
-            bool resulut=false;
+            bool result=false;
             if (GetOpenXLS_CellStyle()) {
                 DataGridViewColumn c=DataGetSelect();
-                if (c!=null) resulut=ConfigCopyStatus(c.Name);
+                if (c!=null) result=ConfigCopyStatus(c.Name);
             }
-            return (resulut);
+            return (result);
         }
         public bool ConfigCopyStatus(string name)
         {
-            bool resulut=false;
+            bool result=false;
             if (GetOpenXLS_CellStyle()) {
-                if (name!=null) resulut=_oConfig.CopyStatus(name);
+                if (name!=null) result=_oConfig.CopyStatus(name);
             }
-            return (resulut);
+            return (result);
         }
         public bool ConfigCopyExists()
         {
-            bool resulut=false;
-            if (GetOpenXLS_CellStyle()) resulut = _oConfig.CopyExists();
-            return (resulut);
+            bool result=false;
+            if (GetOpenXLS_CellStyle()) result = _oConfig.CopyExists();
+            return (result);
         }
         public bool ConfigPaste()
         {
-            bool resulut=false;
+            bool result=false;
             if (GetOpenXLS_CellStyle()) {
                 DataGridViewColumn c=DataGetSelect();
-                if (c!=null) resulut=_oConfig.Paste(c.Name);
+                if (c!=null) result=_oConfig.Paste(c.Name);
             }
-            return (resulut);
+            return (result);
         }
         #endregion
 
@@ -1172,9 +1172,9 @@ namespace Report
 
         public DataGridViewColumn DataGetSelect()
         {
-            DataGridViewColumn resulut=null;
-            if (_d_Col!=null) resulut=_d_Col;
-            return (resulut);
+            DataGridViewColumn result=null;
+            if (_d_Col!=null) result=_d_Col;
+            return (result);
         }
         //----------------------
 
@@ -1567,15 +1567,15 @@ namespace Report
             bool flag=false;
 
             ProcMakeExtensionRelease();
-            if (_vProcMakeExtention==null) _vProcMakeExtention=AppDomain.CreateDomain("ReportExcel");
+            if (_vProcMakeExtensionDomain==null) _vProcMakeExtensionDomain=AppDomain.CreateDomain("ReportExcel");
 
             string debug="";
 
             string _name = "report.interface.excel." + System.IO.Path.GetFileNameWithoutExtension(GetOpenCSV()) + ".dll";
-            string resulut=GetExeConfigPath()+"\\"+_name;
-            if (File.Exists(resulut)) {
+            string result=GetExeConfigPath()+"\\"+_name;
+            if (File.Exists(result)) {
                 try {
-                    var asm=System.Reflection.Assembly.LoadFile(resulut);
+                    var asm=System.Reflection.Assembly.LoadFile(result);
                     foreach (Type t in asm.GetTypes()) {
                         if (t.IsInterface) continue;
                         string asm_fullname=t.Assembly.FullName;
@@ -1584,7 +1584,7 @@ namespace Report
                         type_fullname_d="アセンブリ名["+asm_fullname+"],完全修飾名["+type_fullname+"]";
                         try {
                             if (type_fullname_d!="") debug += type_fullname_d + " CreateInstance"+"\n";
-                            var objectHandle=Activator.CreateInstance(_vProcMakeExtention,t.Assembly.FullName,t.FullName);
+                            var objectHandle=Activator.CreateInstance(_vProcMakeExtensionDomain,t.Assembly.FullName,t.FullName);
                             if (objectHandle!=null) {
                                 if (type_fullname_d!="") debug += type_fullname_d+" CreateInstance:OK"+" ... CreateType"+"\n";
                                 _vProcMakeExtensionLoad=objectHandle.Unwrap() as Interface.Excel;
@@ -1614,8 +1614,8 @@ namespace Report
             }
 
             if (!flag)
-                if (File.Exists(resulut))
-                    SysLog("ProcMakeExtensionDll["+resulut+"]"+debug);
+                if (File.Exists(result))
+                    SysLog("ProcMakeExtensionDll["+result+"]"+debug);
 
             return (flag);
         }
@@ -1768,14 +1768,14 @@ namespace Report
 
         public void ProcMakeExtensionRelease()
         {
-            if (_vProcMakeExtention!=null) {
+            if (_vProcMakeExtensionDomain!=null) {
                 try {
-                    AppDomain.Unload(_vProcMakeExtention);
+                    AppDomain.Unload(_vProcMakeExtensionDomain);
                 } catch (Exception e) {
                     SysLog("拡張DLL開放エラーが発生しています["+e.Message.Replace("\r","").Replace("\n","")+"]");
                 }  finally {
                     _vProcMakeExtensionLoad=null;
-                    _vProcMakeExtention=null;
+                    _vProcMakeExtensionDomain=null;
                 }
             }
         }

@@ -62,7 +62,7 @@ public class mainExcel
 		}
 		return r;
 	}
-	public bool SynclLoaded()
+	public bool SyncLoaded()
 	{
 		var	r = false;
 		if(_pApp != null) {
@@ -72,14 +72,14 @@ public class mainExcel
 	}
 		public void SyncCellName(String v)
 		{
-		if(SynclLoaded() == true) {
+		if(SyncLoaded() == true) {
 			_pApp.SetCell (  v  );
 		}
 		}
 		public string SyncGetCellAddress()
 		{
 		String	r	= "";
-		if(SynclLoaded() == true) {
+		if(SyncLoaded() == true) {
 			r= _pApp.GetCellAddress();
 		}
 		return r;
@@ -87,7 +87,7 @@ public class mainExcel
 		public int SyncGetSheetIndex()
 		{
 		var	r	= 0;
-		if(SynclLoaded() == true) {
+		if(SyncLoaded() == true) {
 			r= _pApp.GetSheetIndex();
 		}
 		return r;
