@@ -221,11 +221,11 @@ namespace Report
 					string[] vs = v.Split(':');
 					if (vs.Length == 3)
 					{
-						string rg = int.Parse(vs[0]).ToString("X2");
-						string bk = int.Parse(vs[1]).ToString("X2");
-						string gn = int.Parse(vs[2]).ToString("X2");
+						string red = int.Parse(vs[0]).ToString("X2");
+						string green = int.Parse(vs[1]).ToString("X2");
+						string blue = int.Parse(vs[2]).ToString("X2");
 
-						v = "FF" + rg + bk + gn;
+						v = "FF" + red + green + blue;
 					}
 				}
 				catch (System.Exception)

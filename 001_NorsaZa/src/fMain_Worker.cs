@@ -1621,20 +1621,20 @@ namespace Report
 			// PDFへ変換したファイルを統合
 			if( attachUnitePDF )
 			{
-				string			proc_page_x3_fname = this._o.GetSaveFilePDF_Fname();
+				string			proc_pdf_fname = this._o.GetSaveFilePDF_Fname();
 
 				if( reportsSheetMerge )
 				{
 					pSaveDirectory	= Path.GetDirectoryName(pSaveDirectory);
 				}
 
-				backgroundWorker_DoWorkStatusMsg(this.backgroundWorker, countItem, "PDF[ " + (countItem + 1) + "/" + (pNDatas.Count + 1) + " ]：ファイル[" + proc_page_x3_fname + "]を生成中...");
+				backgroundWorker_DoWorkStatusMsg(this.backgroundWorker, countItem, "PDF[ " + (countItem + 1) + "/" + (pNDatas.Count + 1) + " ]：ファイル[" + proc_pdf_fname + "]を生成中...");
 				countItem ++;
 
 
 				PDF		hPDF = new PDF();
 
-				if( !hPDF.Combine(pdfFileList, pSaveDirectory + "\\" + proc_page_x3_fname) )
+				if( !hPDF.Combine(pdfFileList, pSaveDirectory + "\\" + proc_pdf_fname) )
 				{
 					this._o.SysLog(hPDF.Logs());
 				}
@@ -1842,10 +1842,10 @@ namespace Report
 			this.Progress.Style						= this._vProgressStyle;
 			if( this._vProgressStyle == ProgressBarStyle.Blocks )
 			{
-				float zx = (float)e.ProgressPercentage / (float)this._vProgressValueMax;
-				int ex = (int)Math.Floor( (float)(zx * 100) );
-				if( ex >= 100 ){ ex = 100; }
-				this.Progress.Value				= ex;
+				float rate = (float)e.ProgressPercentage / (float)this._vProgressValueMax;
+				int percent = (int)Math.Floor( (float)(rate * 100) );
+				if( percent >= 100 ){ percent = 100; }
+				this.Progress.Value				= percent;
 			}
 			this.iStatusMsg.Text					= _vStatusMsg;
 		}

@@ -1112,14 +1112,14 @@ namespace Report
                         if (_vData_NColUID==n)  {
                             continue;
                         } else {
-                            bool yyx=false;
+                            bool moved=false;
                             for (int nx=0;nx<_vData_NColMove.Count;nx++) {
                                 if (_vData_NColMove[nx]==n) {
-                                    yyx=true;
+                                    moved=true;
                                     break;
                                 }
                             }
-                            if (yyx) continue;
+                            if (moved) continue;
                         }
                         //-------------
                         if (!(DataSetCol(fpd[n].Trim()))) {
@@ -1232,9 +1232,9 @@ namespace Report
                             if (_vData_NColUID>=0) n++;
                             int nc=n;
 
-                            List<string> __x2s=new List<string>();
+                            List<string> moveCaptions=new List<string>();
                             for (int nr=0;nr<_vData_NColMove.Count;nr++) {
-                                __x2s.Add("");
+                                moveCaptions.Add("");
                             }
 
                             for (int nx=0;nx<_vData_NCol;nx++) {
@@ -1306,7 +1306,7 @@ namespace Report
                                 if (flgx) {
                                     //iD
                                 } else if (ncd!=-1) {
-                                    __x2s[ncd]=c;
+                                    moveCaptions[ncd]=c;
                                 } else if (GetOpenCSV_Format()==1) {
                                     if (c2.TypeSys(c)) _vData_NColRemove.Add(nx);
                                 }
@@ -1348,8 +1348,8 @@ namespace Report
                             for (int nr=0;nr<_vData_NColMove.Count;nr++) {
                                 int xx=_vData_NColMove[nr];
                                 if (xx>=0) {
-                                    _d.Columns[n2].Caption=__x2s[nr];
-                                    _d_Header.Rows[n2][1]=__x2s[nr];
+                                    _d.Columns[n2].Caption=moveCaptions[nr];
+                                    _d_Header.Rows[n2][1]=moveCaptions[nr];
                                     n2++;
                                 }
                             }
@@ -1411,9 +1411,9 @@ namespace Report
                         n1++;
                     }
                     //出簡調：移動対象項目(初期化)
-                    List<string> __xs=new List<string>();
+                    List<string> moveValues=new List<string>();
                     for (int n0=0;n0<_vData_NColMove.Count;n0++) {
-                        __xs.Add("");
+                        moveValues.Add("");
                     }
                     //--
                     int n2=n1;
@@ -1451,7 +1451,7 @@ namespace Report
                         //---------------------
                         //出簡調：移動対象項目
                         if (xx!=-1) {
-                            __xs[xx]=sv;
+                            moveValues[xx]=sv;
                         } else {
                             //---------------------
                             //Boolは設定ファイルの指定通りに設定する
@@ -1513,7 +1513,7 @@ namespace Report
                     nx+=_vData_NColImg;
                     //出簡調：移動対象項目
                     for (int n0=0;n0<_vData_NColMove.Count;n0++) {
-                        ss[nx+n0]=__xs[n0];
+                        ss[nx+n0]=moveValues[n0];
                     }
                     //--
                     _d.Rows.Add(ss);

@@ -64,7 +64,7 @@ namespace Report {
 					_o.SetDlgType(true);
 				}
 				string sw = _xml.ConfigReader("ExcelDefaultRowHeight");
-                string aaa;
+                string exeName;
                 try{
                     if (sw.Trim() != "0")
                     {
@@ -89,8 +89,8 @@ namespace Report {
 					_o.SetExcelConvertCellValue(0);
 				}
 				// 以下の場合はデータベース機能、地図コンポ機能を使用不可に変更
-				aaa = System.IO.Path.GetFileName(_o.GetExe());
-				if(aaa == "NorsaZa.exe"){
+				exeName = System.IO.Path.GetFileName(_o.GetExe());
+				if(exeName == "NorsaZa.exe"){
 					_o.SetFunctionDatabase(false);
 					_o.SetFunctionLorralinPcm(false);
 				}

@@ -26,8 +26,8 @@ public class main_config_args {
 			bool	ArgsXLS			= false;
 			bool	ArgsCSV			= false;
 			bool	ArgsIMG			= false;
-			bool	ArgsDBA			= false;
-			bool	ArgsDBH			= false;
+			bool	ArgsDirIMG			= false;
+			bool	ArgsPdfFname			= false;
 			bool	ArgsSDIR		= false;
 			bool	ArgsSFILE		= false;
 			
@@ -38,20 +38,20 @@ public class main_config_args {
 			if(Arg == (	("-Config")					).ToLower()	) {
 				ArgsConfig	= true;ArgsXLS	= false; 
 				ArgsCSV		= false;ArgsIMG	= false; 
-				ArgsDBA		= false;ArgsDBH	= false; 
+				ArgsDirIMG		= false;ArgsPdfFname	= false; 
 				ArgsSDIR	= false;ArgsSFILE	= false; continue;
 			}
 			if(Arg == (	("-FileXLS")				).ToLower()	) {
 				ArgsConfig	= false;ArgsXLS	= true; 
 				ArgsCSV		= false;ArgsIMG	= false; 
-				ArgsDBA		= false;ArgsDBH	= false; 
+				ArgsDirIMG		= false;ArgsPdfFname	= false; 
 				ArgsSDIR	= false;ArgsSFILE	= false; 
 				_vConfigRead	= true;continue;
 			}
 			if(Arg == (	("-FileXLSCellStyle")				).ToLower()	) {
 				ArgsConfig		= false;ArgsXLS	= false; 
 				ArgsCSV			= false;ArgsIMG	= false; 
-				ArgsDBA			= false;ArgsDBH	= false; 
+				ArgsDirIMG			= false;ArgsPdfFname	= false; 
 				ArgsSDIR		= false;ArgsSFILE	= false; 
 				_o.SetOpenXLS_CellStyle(true);
 				_vConfigRead	= true;
@@ -60,7 +60,7 @@ public class main_config_args {
 			if(Arg == (	("-FileXLSCellStyleDisabled")				).ToLower()	) {
 				ArgsConfig		= false;ArgsXLS	= false; 
 				ArgsCSV			= false;ArgsIMG	= false; 
-				ArgsDBA			= false;ArgsDBH	= false; 
+				ArgsDirIMG			= false;ArgsPdfFname	= false; 
 				ArgsSDIR		= false;ArgsSFILE	= false; 
 				_o.SetOpenXLS_CellStyle(false);
 				_vConfigRead	= true;
@@ -69,14 +69,14 @@ public class main_config_args {
 			if(Arg == (	("-FileCSV")				).ToLower()	) {
 				ArgsConfig	= false;ArgsXLS	= false; 
 				ArgsCSV		= true;ArgsIMG	= false; 
-				ArgsDBA		= false;ArgsDBH	= false; 
+				ArgsDirIMG		= false;ArgsPdfFname	= false; 
 				ArgsSDIR	= false;ArgsSFILE	= false; 
 				_vConfigRead	= true;continue;
 			}
 			if(Arg == (	("-FileCSVCodeUTF8")				).ToLower()	) {
 				ArgsConfig		= false;ArgsXLS	= false; 
 				ArgsCSV			= false;ArgsIMG	= false; 
-				ArgsDBA			= false;ArgsDBH	= false; 
+				ArgsDirIMG			= false;ArgsPdfFname	= false; 
 				ArgsSDIR		= false;ArgsSFILE	= false; 
 				_o.SetOpenCSV_Code	( "utf-8" );
 				_vConfigRead	= true;
@@ -85,7 +85,7 @@ public class main_config_args {
 			if(Arg == (	("-FileCSVFormatHeaderType")				).ToLower()	) {
 				ArgsConfig		= false;ArgsXLS	= false; 
 				ArgsCSV			= false;ArgsIMG	= false; 
-				ArgsDBA			= false;ArgsDBH	= false; 
+				ArgsDirIMG			= false;ArgsPdfFname	= false; 
 				ArgsSDIR		= false;ArgsSFILE	= false; 
 				_o.SetOpenCSV_Format( 0 );
 				_vConfigRead	= true;
@@ -94,7 +94,7 @@ public class main_config_args {
 			if(Arg == (	("-FileCSVFormatHeaderTypeSystem")				).ToLower()	) {
 				ArgsConfig		= false;ArgsXLS	= false; 
 				ArgsCSV			= false;ArgsIMG	= false; 
-				ArgsDBA			= false;ArgsDBH	= false; 
+				ArgsDirIMG			= false;ArgsPdfFname	= false; 
 				ArgsSDIR		= false;ArgsSFILE	= false; 
 				_o.SetOpenCSV_Format( 1 );
 				_vConfigRead	= true;
@@ -103,7 +103,7 @@ public class main_config_args {
 			if(Arg == (	("-FileCSVFormatHeader")				).ToLower()	) {
 				ArgsConfig		= false;ArgsXLS	= false; 
 				ArgsCSV			= false;ArgsIMG	= false; 
-				ArgsDBA			= false;ArgsDBH	= false; 
+				ArgsDirIMG			= false;ArgsPdfFname	= false; 
 				ArgsSDIR		= false;ArgsSFILE	= false; 
 				_o.SetOpenCSV_Format( 2 );
 				_vConfigRead	= true;
@@ -112,14 +112,14 @@ public class main_config_args {
 			if(Arg == (	("-FileCSVImgN")				).ToLower()	) {
 				ArgsConfig		= false;ArgsXLS	= false; 
 				ArgsCSV			= false;ArgsIMG	= true; 
-				ArgsDBA			= false;ArgsDBH	= false; 
+				ArgsDirIMG			= false;ArgsPdfFname	= false; 
 				ArgsSDIR		= false;ArgsSFILE	= false; 
 				_vConfigRead	= true;continue;
 			}
 			if(Arg == (	("-FileCSVImgSrc")				).ToLower()	) {
 				ArgsConfig		= false;ArgsXLS	= false; 
 				ArgsCSV			= false;ArgsIMG	= false; 
-				ArgsDBA			= false;ArgsDBH	= false; 
+				ArgsDirIMG			= false;ArgsPdfFname	= false; 
 				ArgsSDIR		= false;ArgsSFILE	= false; 
 				_o.SetOpenCSV_ImgSrc(true);
 				_vConfigRead	= true;
@@ -128,7 +128,7 @@ public class main_config_args {
 			if(Arg == (	("-FileCSVSort")				).ToLower()	) {
 				ArgsConfig		= false;ArgsXLS	= false; 
 				ArgsCSV			= false;ArgsIMG	= false; 
-				ArgsDBA			= false;ArgsDBH	= false; 
+				ArgsDirIMG			= false;ArgsPdfFname	= false; 
 				ArgsSDIR		= false;ArgsSFILE	= false; 
 				_o.SetOpenCSV_Sort(true);
 				_vConfigRead	= true;
@@ -138,7 +138,7 @@ public class main_config_args {
 			if(Arg == (	("-DirIMG")					).ToLower()	) {
 				ArgsConfig	= false;ArgsXLS	= false; 
 				ArgsCSV		= false;ArgsIMG	= false; 
-				ArgsDBA		= true;ArgsDBH	= false; 
+				ArgsDirIMG		= true;ArgsPdfFname	= false; 
 				ArgsSDIR	= false;ArgsSFILE	= false; 
 				_vConfigRead	= true;continue;
 			}
@@ -146,7 +146,7 @@ public class main_config_args {
 			if(Arg == (	("-SaveTypeDir")					).ToLower()	) {
 				ArgsConfig		= false;ArgsXLS	= false; 
 				ArgsCSV			= false;ArgsIMG	= false; 
-				ArgsDBA			= false;ArgsDBH	= false; 
+				ArgsDirIMG			= false;ArgsPdfFname	= false; 
 				ArgsSDIR		= false;ArgsSFILE	= false; 
 				_o.SetSaveType(0 );
 				_vConfigRead	= true;
@@ -155,7 +155,7 @@ public class main_config_args {
 			if(Arg == (	("-SaveTypeFile")					).ToLower()	) {
 				ArgsConfig		= false;ArgsXLS	= false; 
 				ArgsCSV			= false;ArgsIMG	= false; 
-				ArgsDBA			= false;ArgsDBH	= false; 
+				ArgsDirIMG			= false;ArgsPdfFname	= false; 
 				ArgsSDIR		= false;ArgsSFILE	= false; 
 				_o.SetSaveType(1 );
 				_vConfigRead	= true;
@@ -164,7 +164,7 @@ public class main_config_args {
 			if(Arg == (	("-SaveTypeFileSheet")					).ToLower()	) {
 				ArgsConfig		= false;ArgsXLS	= false; 
 				ArgsCSV			= false;ArgsIMG	= false; 
-				ArgsDBA			= false;ArgsDBH	= false; 
+				ArgsDirIMG			= false;ArgsPdfFname	= false; 
 				ArgsSDIR		= false;ArgsSFILE	= false; 
 				_o.SetSaveType(2 );
 				_vConfigRead	= true;
@@ -173,21 +173,21 @@ public class main_config_args {
 			if(Arg == (	("-SaveDir")					).ToLower()	) {
 				ArgsConfig	= false;ArgsXLS	= false; 
 				ArgsCSV		= false;ArgsIMG	= false; 
-				ArgsDBA		= false;ArgsDBH	= false; 
+				ArgsDirIMG		= false;ArgsPdfFname	= false; 
 				ArgsSDIR	= true;ArgsSFILE	= false; 
 				_vConfigRead	= true;continue;
 			}
 			if(Arg == (	("-SaveFile")					).ToLower()	) {
 				ArgsConfig	= false;ArgsXLS	= false; 
 				ArgsCSV		= false;ArgsIMG	= false; 
-				ArgsDBA		= false;ArgsDBH	= false; 
+				ArgsDirIMG		= false;ArgsPdfFname	= false; 
 				ArgsSDIR	= false;ArgsSFILE	= true; 
 				_vConfigRead	= true;continue;
 			}
 			if(Arg == (	("-SaveFilePdf")					).ToLower()	) {
 				ArgsConfig		= false;ArgsXLS	= false; 
 				ArgsCSV			= false;ArgsIMG	= false; 
-				ArgsDBA			= false;ArgsDBH	= false; 
+				ArgsDirIMG			= false;ArgsPdfFname	= false; 
 				ArgsSDIR		= false;ArgsSFILE	= false; 
 				_o.SetSaveFilePDF( 1 );
 				_vConfigRead	= true;
@@ -196,7 +196,7 @@ public class main_config_args {
 			if(Arg == (	("-SaveFilePdfCombine")					).ToLower()	) {
 				ArgsConfig		= false;ArgsXLS	= false; 
 				ArgsCSV			= false;ArgsIMG	= false; 
-				ArgsDBA			= false;ArgsDBH	= false; 
+				ArgsDirIMG			= false;ArgsPdfFname	= false; 
 				ArgsSDIR		= false;ArgsSFILE	= false; 
 				_o.SetSaveFilePDF (2 );
 				_vConfigRead	= true;
@@ -205,7 +205,7 @@ public class main_config_args {
 			if(Arg == (	("-SaveFilePdfCombineClean")					).ToLower()	) {
 				ArgsConfig		= false;ArgsXLS	= false; 
 				ArgsCSV			= false;ArgsIMG	= false; 
-				ArgsDBA			= false;ArgsDBH	= false; 
+				ArgsDirIMG			= false;ArgsPdfFname	= false; 
 				ArgsSDIR		= false;ArgsSFILE	= false; 
 				_o.SetSaveFilePDF (3 );
 				_vConfigRead	= true;
@@ -214,7 +214,7 @@ public class main_config_args {
 			if(Arg == (	("-SaveFilePdfFname")					).ToLower()	) {
 				ArgsConfig		= false;ArgsXLS	= false; 
 				ArgsCSV			= false;ArgsIMG	= false; 
-				ArgsDBA			= false;ArgsDBH	= true; 
+				ArgsDirIMG			= false;ArgsPdfFname	= true; 
 				ArgsSDIR		= false;ArgsSFILE	= false; 
 				_vConfigRead	= true;continue;
 			}
@@ -242,13 +242,13 @@ public class main_config_args {
 				}
 				ArgsIMG = false;
 			}
-			if(ArgsDBA) {
+			if(ArgsDirIMG) {
 				_o.SetOpenIMG(Arg1);
-				ArgsDBA = false;
+				ArgsDirIMG = false;
 			}
-			if(ArgsDBH) {
+			if(ArgsPdfFname) {
 				_o.SetSaveFilePDF_Fname(Arg1);
-				ArgsDBH = false;
+				ArgsPdfFname = false;
 			}
 			if(ArgsSDIR) {
 				_o.SetSaveDir(Arg1);
@@ -364,140 +364,140 @@ public class main_config_args {
 	}
 	public string Create(string fname)
 	{
-		var DBAinfo = (_o.GetOpenDatabase() );
-		String	dbname			= DatabaseInfo( DBAinfo , "Database");
-		String	dbhost			= DatabaseInfo( DBAinfo , "DatabaseHost");
-		String	dbport			= DatabaseInfo( DBAinfo , "DatabasePort");
-		String	dbauth			= DatabaseInfo( DBAinfo , "DatabaseAuth");
-		String	dbauthuser		= DatabaseInfo( DBAinfo , "DatabaseAuthUser");
-		String	dbauthpasswd	= DatabaseInfo( DBAinfo , "DatabaseAuthPasswd");
-		String	dbdatasource	= DatabaseInfo( DBAinfo , "DatabaseDataSource");
-		String	dbquery			= DatabaseInfo( DBAinfo , "DatabaseQuery");
-		String	mapcompcmdll	= DatabaseInfo( DBAinfo , "LorralinPcmDLL");
-		String	mapcompcmlayer	= DatabaseInfo( DBAinfo , "LorralinPcmLayer");
-		String	mapcompcmlayertype	= DatabaseInfo( DBAinfo , "LorralinPcmLayerType");
-		var fghf	= "";
+		var dbinfo = (_o.GetOpenDatabase() );
+		String	dbname			= DatabaseInfo( dbinfo , "Database");
+		String	dbhost			= DatabaseInfo( dbinfo , "DatabaseHost");
+		String	dbport			= DatabaseInfo( dbinfo , "DatabasePort");
+		String	dbauth			= DatabaseInfo( dbinfo , "DatabaseAuth");
+		String	dbauthuser		= DatabaseInfo( dbinfo , "DatabaseAuthUser");
+		String	dbauthpasswd	= DatabaseInfo( dbinfo , "DatabaseAuthPasswd");
+		String	dbdatasource	= DatabaseInfo( dbinfo , "DatabaseDataSource");
+		String	dbquery			= DatabaseInfo( dbinfo , "DatabaseQuery");
+		String	mapcompcmdll	= DatabaseInfo( dbinfo , "LorralinPcmDLL");
+		String	mapcompcmlayer	= DatabaseInfo( dbinfo , "LorralinPcmLayer");
+		String	mapcompcmlayertype	= DatabaseInfo( dbinfo , "LorralinPcmLayerType");
+		var args	= "";
 		
 		//Excel
-		if(_o.GetOpenXLS() != ("")	) {fghf += " -FileXLS \""	+ _o.GetOpenXLS() + "\"";}
+		if(_o.GetOpenXLS() != ("")	) {args += " -FileXLS \""	+ _o.GetOpenXLS() + "\"";}
 		//XLSファイルを読み込むLibrariesの切替え
-		if(_o.GetOpenXLS_CellStyle() == true	) {	fghf += " -FileXLSCellStyle";	}
-		if(_o.GetOpenXLS_CellStyle() != true	) {	fghf += " -FileXLSCellStyleDisabled";	}
+		if(_o.GetOpenXLS_CellStyle() == true	) {	args += " -FileXLSCellStyle";	}
+		if(_o.GetOpenXLS_CellStyle() != true	) {	args += " -FileXLSCellStyleDisabled";	}
 
 		//CSV
-		if(_o.GetOpenCSV() != ("")	) {fghf += " -FileCSV \""	+ _o.GetOpenCSV() + "\"";}
+		if(_o.GetOpenCSV() != ("")	) {args += " -FileCSV \""	+ _o.GetOpenCSV() + "\"";}
 		//CSV UTF_8
-		if(_o.GetOpenCSV_Code() == ("utf-8")	) {	fghf += " -FileCSVCodeUTF8";	}
+		if(_o.GetOpenCSV_Code() == ("utf-8")	) {	args += " -FileCSVCodeUTF8";	}
 		//CSVフォーマット
-		if(_o.GetOpenCSV_Format() == 0	) {	fghf += " -FileCSVFormatHeaderType";	}
-		else if(_o.GetOpenCSV_Format() == 1	) {	fghf += " -FileCSVFormatHeaderTypeSystem";	}
-		else if(_o.GetOpenCSV_Format() == 2	) {	fghf += " -FileCSVFormatHeader";	}
+		if(_o.GetOpenCSV_Format() == 0	) {	args += " -FileCSVFormatHeaderType";	}
+		else if(_o.GetOpenCSV_Format() == 1	) {	args += " -FileCSVFormatHeaderTypeSystem";	}
+		else if(_o.GetOpenCSV_Format() == 2	) {	args += " -FileCSVFormatHeader";	}
 		//CSV読み込み行管理
-		if(_o.GetOpenCSV_ImgN() > 0	) {fghf += " -FileCSVImgN "			+ _o.GetOpenCSV_ImgN();}
-		if(_o.GetOpenCSV_ImgSrc() == true	) {	fghf += " -FileCSVImgSrc";	}
-		if(_o.GetOpenCSV_Sort() == true	) {	fghf += " -FileCSVSort";	}
+		if(_o.GetOpenCSV_ImgN() > 0	) {args += " -FileCSVImgN "			+ _o.GetOpenCSV_ImgN();}
+		if(_o.GetOpenCSV_ImgSrc() == true	) {	args += " -FileCSVImgSrc";	}
+		if(_o.GetOpenCSV_Sort() == true	) {	args += " -FileCSVSort";	}
 		
 		//lorralin データベース参照
-		if(dbname != ""		) {fghf += " -Database "	+ dbname;}
-		if(dbhost != ""		) {fghf += " -DatabaseHost "	+ dbhost;}
-		if(dbport != ""		) {fghf += " -DatabasePort "	+ dbport;}
-		if(dbauth != ""		) {fghf += " -DatabaseAuth "	+ dbauth;}
-		if(dbauthuser != ""	) {fghf += " -DatabaseAuthUser "	+ dbauthuser;}
-		if(dbauthpasswd != ""	) {fghf += " -DatabaseAuthPasswd "	+ dbauthpasswd;}
-		if(dbdatasource != ""	) {fghf += " -DatabaseDataSource \""	+ dbdatasource	+ "\"";}
-		if(dbquery != ""		) {fghf += " -DatabaseQuery \""	+ dbquery+ "\"";}
-		if(mapcompcmdll == "1"		) {	fghf += " -LorralinPcmDLL";	}
-		if(mapcompcmlayer != ""	) {fghf += " -LorralinPcmLayer \""	+ mapcompcmlayer+ "\"";}
-		if(mapcompcmlayertype != ""	) {fghf += " -LorralinPcmLayerType \""	+ mapcompcmlayertype+ "\"";}
+		if(dbname != ""		) {args += " -Database "	+ dbname;}
+		if(dbhost != ""		) {args += " -DatabaseHost "	+ dbhost;}
+		if(dbport != ""		) {args += " -DatabasePort "	+ dbport;}
+		if(dbauth != ""		) {args += " -DatabaseAuth "	+ dbauth;}
+		if(dbauthuser != ""	) {args += " -DatabaseAuthUser "	+ dbauthuser;}
+		if(dbauthpasswd != ""	) {args += " -DatabaseAuthPasswd "	+ dbauthpasswd;}
+		if(dbdatasource != ""	) {args += " -DatabaseDataSource \""	+ dbdatasource	+ "\"";}
+		if(dbquery != ""		) {args += " -DatabaseQuery \""	+ dbquery+ "\"";}
+		if(mapcompcmdll == "1"		) {	args += " -LorralinPcmDLL";	}
+		if(mapcompcmlayer != ""	) {args += " -LorralinPcmLayer \""	+ mapcompcmlayer+ "\"";}
+		if(mapcompcmlayertype != ""	) {args += " -LorralinPcmLayerType \""	+ mapcompcmlayertype+ "\"";}
 		//
-		if(_o.GetOpenIMG() != ("")	) {fghf += " -DirIMG \""	+ _o.GetOpenIMG()+ "\"";}
+		if(_o.GetOpenIMG() != ("")	) {args += " -DirIMG \""	+ _o.GetOpenIMG()+ "\"";}
 		//出力タイプ
-		if(_o.GetSaveType() == 0		) {	fghf += " -SaveTypeDir";	}
-		else if(_o.GetSaveType() == 1		) {	fghf += " -SaveTypeFile";	}
-		else if(_o.GetSaveType() == 2		) {	fghf += " -SaveTypeFileSheet";	}
+		if(_o.GetSaveType() == 0		) {	args += " -SaveTypeDir";	}
+		else if(_o.GetSaveType() == 1		) {	args += " -SaveTypeFile";	}
+		else if(_o.GetSaveType() == 2		) {	args += " -SaveTypeFileSheet";	}
 		//出力先
-		if(_o.GetSaveDir() != ("")		) {fghf += " -SaveDir \""	+ _o.GetSaveDir()+ "\"";}
-		if(_o.GetSaveFile() != ("")		) {fghf += " -SaveFile \""	+ _o.GetSaveFile()+ "\"";}
-		if(_o.GetSaveFilePDF() == 1		) {	fghf += " -SaveFilePdf";	
-		}else if(_o.GetSaveFilePDF() == 2		) {	fghf += " -SaveFilePdfCombine";	
-		}else if(_o.GetSaveFilePDF() == 3		) {	fghf += " -SaveFilePdfCombineClean";	}
-		if(_o.GetSaveFilePDF_Fname() != ("")	) {fghf += " -SaveFilePdfFname \""	+ _o.GetSaveFilePDF_Fname()+ "\"";}
+		if(_o.GetSaveDir() != ("")		) {args += " -SaveDir \""	+ _o.GetSaveDir()+ "\"";}
+		if(_o.GetSaveFile() != ("")		) {args += " -SaveFile \""	+ _o.GetSaveFile()+ "\"";}
+		if(_o.GetSaveFilePDF() == 1		) {	args += " -SaveFilePdf";	
+		}else if(_o.GetSaveFilePDF() == 2		) {	args += " -SaveFilePdfCombine";	
+		}else if(_o.GetSaveFilePDF() == 3		) {	args += " -SaveFilePdfCombineClean";	}
+		if(_o.GetSaveFilePDF_Fname() != ("")	) {args += " -SaveFilePdfFname \""	+ _o.GetSaveFilePDF_Fname()+ "\"";}
 		//
-		var wrts = new mainConfig();
-		if(wrts.ConfigOpenWriter(fname) == true) {
-			wrts.ConfigWriter("FileXLS", _o.GetOpenXLS());
+		var conf = new mainConfig();
+		if(conf.ConfigOpenWriter(fname) == true) {
+			conf.ConfigWriter("FileXLS", _o.GetOpenXLS());
 			//XLSファイルを読み込むLibrariesの切替え
-			if(_o.GetOpenXLS_CellStyle() == true	) {	wrts.ConfigWriter("FileXLSCellStyle", "1");	}
-			if(_o.GetOpenXLS_CellStyle() != true	) {	wrts.ConfigWriter("FileXLSCellStyle", "0");	}
+			if(_o.GetOpenXLS_CellStyle() == true	) {	conf.ConfigWriter("FileXLSCellStyle", "1");	}
+			if(_o.GetOpenXLS_CellStyle() != true	) {	conf.ConfigWriter("FileXLSCellStyle", "0");	}
 			
-			wrts.ConfigWriter("FileCSV", _o.GetOpenCSV());
+			conf.ConfigWriter("FileCSV", _o.GetOpenCSV());
 			//CSV UTF_8
 			if(_o.GetOpenCSV_Code() == ("utf-8")	) {	
-				wrts.ConfigWriter("FileCSVCodeUTF8", "1");	
+				conf.ConfigWriter("FileCSVCodeUTF8", "1");	
 			}else {
-				wrts.ConfigWriter("FileCSVCodeUTF8", "0");	
+				conf.ConfigWriter("FileCSVCodeUTF8", "0");	
 			}
 			//CSVフォーマット
 			if(_o.GetOpenCSV_Format() == 0) {	
-				wrts.ConfigWriter("FileCSVFormat", "0");	
+				conf.ConfigWriter("FileCSVFormat", "0");	
 			}else if(_o.GetOpenCSV_Format() == 1) {	
-				wrts.ConfigWriter("FileCSVFormat", "1");	
+				conf.ConfigWriter("FileCSVFormat", "1");	
 			}else if(_o.GetOpenCSV_Format() == 2) {	
-				wrts.ConfigWriter("FileCSVFormat", "2");
+				conf.ConfigWriter("FileCSVFormat", "2");
 			}
 			//CSV読み込み行管理
-			wrts.ConfigWriter("FileCSVImgN"	, "" + _o.GetOpenCSV_ImgN() );
+			conf.ConfigWriter("FileCSVImgN"	, "" + _o.GetOpenCSV_ImgN() );
 			if(_o.GetOpenCSV_ImgSrc() == true) {	
-				wrts.ConfigWriter("FileCSVImgSrc", "1");	
+				conf.ConfigWriter("FileCSVImgSrc", "1");	
 			} else {	
-				wrts.ConfigWriter("FileCSVImgSrc", "0");	
+				conf.ConfigWriter("FileCSVImgSrc", "0");	
 			}
 			if(_o.GetOpenCSV_Sort() == true) {	
-				wrts.ConfigWriter("FileCSVSort", "1");	
+				conf.ConfigWriter("FileCSVSort", "1");	
 			} else {	
-				wrts.ConfigWriter("FileCSVSort", "0");	
+				conf.ConfigWriter("FileCSVSort", "0");	
 			}
 			
 			//lorralin データベース参照
-			wrts.ConfigWriter("Database"             , dbname);
-			wrts.ConfigWriter("DatabaseHost"         , dbhost);
-			wrts.ConfigWriter("DatabasePort"         , dbport);
-			wrts.ConfigWriter("DatabaseAuth"         , dbauth);
-			wrts.ConfigWriter("DatabaseAuthUser"     , dbauthuser);
-			wrts.ConfigWriter("DatabaseAuthPasswd"   , dbauthpasswd);
-			wrts.ConfigWriter("DatabaseDataSource"   , dbdatasource);
-			wrts.ConfigWriter("DatabaseQuery"        , dbquery);
-			wrts.ConfigWriter("LorralinPcmDLL"         , mapcompcmdll);
-			wrts.ConfigWriter("LorralinPcmLayer"       , mapcompcmlayer);
-			wrts.ConfigWriter("LorralinPcmLayerType"   , mapcompcmlayertype);
+			conf.ConfigWriter("Database"             , dbname);
+			conf.ConfigWriter("DatabaseHost"         , dbhost);
+			conf.ConfigWriter("DatabasePort"         , dbport);
+			conf.ConfigWriter("DatabaseAuth"         , dbauth);
+			conf.ConfigWriter("DatabaseAuthUser"     , dbauthuser);
+			conf.ConfigWriter("DatabaseAuthPasswd"   , dbauthpasswd);
+			conf.ConfigWriter("DatabaseDataSource"   , dbdatasource);
+			conf.ConfigWriter("DatabaseQuery"        , dbquery);
+			conf.ConfigWriter("LorralinPcmDLL"         , mapcompcmdll);
+			conf.ConfigWriter("LorralinPcmLayer"       , mapcompcmlayer);
+			conf.ConfigWriter("LorralinPcmLayerType"   , mapcompcmlayertype);
 			//
-			wrts.ConfigWriter("DirIMG", _o.GetOpenIMG());
+			conf.ConfigWriter("DirIMG", _o.GetOpenIMG());
 			//出力タイプ
 			if(_o.GetSaveType() == 0		) {	
-					wrts.ConfigWriter("SaveType", "0");	
+					conf.ConfigWriter("SaveType", "0");	
 			}else if(_o.GetSaveType() == 1) {	
-					wrts.ConfigWriter("SaveType", "1");	
+					conf.ConfigWriter("SaveType", "1");	
 			}else if(_o.GetSaveType() == 2) {	
-					wrts.ConfigWriter("SaveType", "2");	
+					conf.ConfigWriter("SaveType", "2");	
 			}
 			//出力先
-			wrts.ConfigWriter("SaveDir"  , _o.GetSaveDir()  );
-			wrts.ConfigWriter("SaveFile" , _o.GetSaveFile() );
+			conf.ConfigWriter("SaveDir"  , _o.GetSaveDir()  );
+			conf.ConfigWriter("SaveFile" , _o.GetSaveFile() );
 			if(_o.GetSaveFilePDF() == 0				) {	
-				wrts.ConfigWriter("SaveFilePdf", "0");	
+				conf.ConfigWriter("SaveFilePdf", "0");	
 			}else if(_o.GetSaveFilePDF() == 1		) {	
-				wrts.ConfigWriter("SaveFilePdf", "1");	
+				conf.ConfigWriter("SaveFilePdf", "1");	
 			}else if(_o.GetSaveFilePDF() == 2		) {	
-				wrts.ConfigWriter("SaveFilePdf", "2");	
+				conf.ConfigWriter("SaveFilePdf", "2");	
 			}else if(_o.GetSaveFilePDF() == 3		) {	
-				wrts.ConfigWriter("SaveFilePdf", "3");	
+				conf.ConfigWriter("SaveFilePdf", "3");	
 			}
-			wrts.ConfigWriter("SaveFilePdfFname"  , _o.GetSaveFilePDF_Fname());
+			conf.ConfigWriter("SaveFilePdfFname"  , _o.GetSaveFilePDF_Fname());
 			//
-			wrts.ConfigSaveClose();
-			fghf	= " -Config \""	+ fname+ "\"";
+			conf.ConfigSaveClose();
+			args	= " -Config \""	+ fname+ "\"";
 		}
-		return fghf;
+		return args;
 	}
 	public String DatabaseInfo(Hashtable info , String name) 
 	{
