@@ -297,7 +297,7 @@ namespace Report
                                 {
                                     if (fhn)
                                     {
-                                        readerHeaderName[i] = sr.GetName(i).ToString();
+                                        readerHeaderName[i] = sr.GetName(i);
                                         readerHeaderType[i] = sr.GetFieldType(i);
                                     }
                                     query[i] = sr.GetValue(i).ToString() + "";
@@ -331,7 +331,7 @@ namespace Report
                             {
                                 if (fhn)
                                 {
-                                    readerHeaderName[i] = sr.GetName(i).ToString();
+                                    readerHeaderName[i] = sr.GetName(i);
                                     readerHeaderType[i] = sr.GetFieldType(i);
                                 }
                                 query[i] = sr.GetValue(i).ToString()+"";
@@ -360,7 +360,7 @@ namespace Report
                             {
                                 if (fhn)
                                 {
-                                    readerHeaderName[i] = sr.GetName(i).ToString();
+                                    readerHeaderName[i] = sr.GetName(i);
                                     readerHeaderType[i] = sr.GetFieldType(i);
                                 }
                                 query[i] = sr.GetValue(i).ToString()+"";

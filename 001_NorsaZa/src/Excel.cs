@@ -19,7 +19,7 @@ namespace Report
 
         ExcelPackage _o = null;
         ExcelWorkbook _oBook = null;
-        float _oBook_MaxFont = (float)9.0;
+        float _oBook_MaxFont = 9.0F;
         decimal _oBook_MaxFontWidth = 7;
         ExcelWorksheet _oSheet = null;
         double _oSheet_DefaultColWidth = 0;
@@ -777,8 +777,7 @@ namespace Report
                                     }
                                     else if (_oSheet_ConvertCellValue == 2 || _oSheet_ConvertCellValue == 3)
                                     {
-                                        string s;
-                                        s = tTxt;
+                                        string s = tTxt;
                                         if (_oSheet_ConvertCellValue == 3)
                                         {
                                             Regex re = new Regex("[０-９Ａ-Ｚａ-ｚ：－　]+");
@@ -1237,9 +1236,6 @@ namespace Report
         }
         private void SetCellProc_TypeImgSetSize_PixelWidth(ExcelPicture img, int pixels, int col, int colOff, float dpi)
         {
-            ExcelWorksheet targetColWidth = _oSheet;
-            decimal targetColWidthFontWidth = _oBook_MaxFontWidth;
-
             // 画像サイズがDPI指定による場合は微調整を行う
             pixels = (int)((pixels / (dpi / STANDARD_DPI))+0.5);
 
@@ -1329,8 +1325,6 @@ namespace Report
                 }
                 catch (Exception e) {
 
-                    Exception se = new Exception();
-                    se = e;
                     if (e.InnerException != null && e.InnerException.GetType().ToString() == "System.OutOfMemoryException")
                     {
                         Logs("SaveAs", e, "ファイル名[" + fname + "]ファイルサイズが大きいため保存できません");

@@ -992,14 +992,14 @@ namespace Report
                 ribbon.BringToFront();
 
 
-                ribbonInfoTmp[0] = (object)sender;
-                ribbonInfoTmp[1] = (object)ribbon;
+                ribbonInfoTmp[0] = sender;
+                ribbonInfoTmp[1] = ribbon;
                 ribbonInfoTmp[2] = type;
             }
             else
             {
-                ribbonInfoTmp[0] = (object)sender;
-                ribbonInfoTmp[1] = (object)ribbon;
+                ribbonInfoTmp[0] = sender;
+                ribbonInfoTmp[1] = ribbon;
                 ribbonInfoTmp[2] = type;
 
                 ribbon.Visible = true;
@@ -1146,7 +1146,7 @@ namespace Report
             if (ribbon_setting.Visible)
             {
                 Point l;
-                switch ((HelpItems)helpItem.getHelpItem())
+                switch (helpItem.getHelpItem())
                 {
                     case HelpItems.excelOpen:
 
@@ -1216,7 +1216,7 @@ namespace Report
         private string hintMessageText()
         {
             string msg = "";
-            switch ((HelpItems)helpItem.getHelpItem())
+            switch (helpItem.getHelpItem())
             {
                 case HelpItems.excelOpen:
                     msg = "<div style='float:left;'><img src='res://iExtXLS_T.png'>ボタンをクリックしてテンプレートを表示します。</div><hr>" +

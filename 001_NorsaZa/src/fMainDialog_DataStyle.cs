@@ -167,7 +167,7 @@ namespace Report
 
 			try
 			{
-				int i = int.Parse(v);
+				int.Parse(v);
 				r = v;
 			}
 			catch (System.Exception)
@@ -191,7 +191,7 @@ namespace Report
 
 			try
 			{
-				double i = double.Parse(v);
+				double.Parse(v);
 				r = v;
 			}
 			catch (System.Exception)
@@ -1694,7 +1694,6 @@ namespace Report
 			if (_o.GetSaveType() != 0)
 			{
 				// シートやパス
-				System.Windows.Forms.TextBox txt = (System.Windows.Forms.TextBox)sender;
 				this.toolTip.Show("シート名の注意：\n"
 					+ "・入力文字が 31 文字以内であること\n"
 					+ "・「コロン（;）」、「円記号（\\）」、「スラッシュ（/）」、「疑問符（?）」、「アスタリスク（*）」、「左角かっこ（[）」、「右角かっこ(])の文字が含まれないこと\n"
@@ -1705,7 +1704,6 @@ namespace Report
 			else
 			{
 				// シートやパス
-				System.Windows.Forms.TextBox txt = (System.Windows.Forms.TextBox)sender;
 				this.toolTip.Show("ファイル名の注意：\n"
 					+ "・「\\」、「/」、「:」、「*」、「?」、[\"」、「<」、「>」、「|」の文字が含まれないこと\n"
 					+ "・空白でないこと", this,
@@ -1992,8 +1990,6 @@ namespace Report
 		/// </summary>
 		private void iPositionView_Click(object sender, System.EventArgs e)
 		{
-			System.Windows.Forms.CheckBox o = (System.Windows.Forms.CheckBox)sender;
-
 			this.iPosition_WrapText.Enabled = !this.iPosition_ShrinkToFit.Checked;
 		}
 

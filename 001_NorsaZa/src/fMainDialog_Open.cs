@@ -822,7 +822,6 @@ namespace Report
 		)
 		{
 			string idir                  = "";
-			string setValue;
 			if (this.iSaveType.SelectedIndex == 0) {
 				idir                     = this.iSave.Text.Trim();
 				if (_o.GetDlgType()) {
@@ -839,7 +838,7 @@ namespace Report
 					}
 					}
 					if (o1.ShowDialog() == Microsoft.WindowsAPICodePack.Dialogs.CommonFileDialogResult.Ok) {
-						this.iSave.Text= _vSaveDir = setValue = o1.FileName;
+						this.iSave.Text= _vSaveDir = o1.FileName;
 					}
 				}
 				} else {
@@ -856,7 +855,7 @@ namespace Report
 					}
 					o2.ShowNewFolderButton = true;
 					if (o2.ShowDialog() == DialogResult.OK) {
-						this.iSave.Text= _vSaveDir = setValue = o2.SelectedPath;
+						this.iSave.Text= _vSaveDir = o2.SelectedPath;
 					}
 				}
 				}
@@ -873,7 +872,7 @@ namespace Report
 				}
 				oFDialog.CheckFileExists   = false;
 				if (oFDialog.ShowDialog() == DialogResult.OK) {
-					this.iSave.Text = _vSaveXLS = setValue = oFDialog.FileName;
+					this.iSave.Text = _vSaveXLS = oFDialog.FileName;
 				}
 				}
 			}
@@ -1098,7 +1097,6 @@ namespace Report
 			bool sw               = false;
 			string iExcel         = this.iExcel.Text.Trim();
 			string iCsv           = this.iCsv.Text.Trim();
-			string iDirImg        = this.iDirImg.Text.Trim();
 			if (iCsv            != "" &&
 			    iExcel          != "") {
 			if (System.IO.File.Exists(iCsv  ) &&

@@ -70,7 +70,7 @@ namespace Report
 
         // database
 
-        private Database _oDatabase = null;                                             // database３
+        private Database _oDatabase = null;                                             // database
 		private List<List<string>> _vProvider = null;									// database情報
         private List<string> _vProviderSelected = null;                                 // 選択database情報
         private List<string> _vQuery = null;                                            // Query情報

@@ -1092,7 +1092,7 @@ namespace Report
 									{
 										bool createSheetflag = false;
 										if( mySheetName == 0 ){
-											if(this._oExcel.CreateSheet(worksheetName, (string)null)){
+											if(this._oExcel.CreateSheet(worksheetName, null)){
 												createSheetflag = true;
 											} else {
 												this._o.SysLog(this._oExcel.Logs());
@@ -1842,7 +1842,7 @@ namespace Report
 			this.Progress.Style						= this._vProgressStyle;
 			if( this._vProgressStyle == ProgressBarStyle.Blocks )
 			{
-				float rate = (float)e.ProgressPercentage / (float)this._vProgressValueMax;
+				float rate = (float)e.ProgressPercentage / this._vProgressValueMax;
 				int percent = (int)Math.Floor( (float)(rate * 100) );
 				if( percent >= 100 ){ percent = 100; }
 				this.Progress.Value				= percent;

@@ -1107,7 +1107,6 @@ namespace Report
                         if (_vData_NColDATETIME>=0) _vData_NColMove.Add(_vData_NColDATETIME);
                     }
                     //
-                    List<string> ssx=new List<string>();
                     for (int n=0;n<_vData_NCol;n++) {
                         if (_vData_NColUID==n)  {
                             continue;
@@ -1580,8 +1579,7 @@ namespace Report
                         if (t.IsInterface) continue;
                         string asm_fullname=t.Assembly.FullName;
                         string type_fullname=t.FullName;
-                        string type_fullname_d="";
-                        type_fullname_d="アセンブリ名["+asm_fullname+"],完全修飾名["+type_fullname+"]";
+                        string type_fullname_d="アセンブリ名["+asm_fullname+"],完全修飾名["+type_fullname+"]";
                         try {
                             if (type_fullname_d!="") debug += type_fullname_d + " CreateInstance"+"\n";
                             var objectHandle=Activator.CreateInstance(_vProcMakeExtensionDomain,t.Assembly.FullName,t.FullName);
@@ -1692,7 +1690,6 @@ namespace Report
 
         public bool ProcMakeExtensionData(int page,int n,int row,int col,out List<string> o_cell,out List<string> o_name,out List<string> o_v,out List<Hashtable> o_style)
         {
-            //[Setp0] -----------------------------------
             bool flag=false;
             o_cell=null;
             o_name=null;
@@ -1700,17 +1697,13 @@ namespace Report
             o_style=null;
             if (_vProcMakeExtensionLoad!=null) {
                 try {
-                    //[Setp1] -----------------------------------
                     List<Hashtable> ht=_vProcMakeExtensionLoad.Data(page,n,row,col);
                     if (ht!=null) {
-                        //[Setp2] -----------------------------------
                         for (int htx=0;htx<ht.Count;htx++) {
                             Hashtable h=ht[htx];
                             if (h!=null) {
                                 if (h.Contains("cell")||h.Contains("value")||h.Contains("style")) {
-                                    //[Setp3] -----------------------------------
                                     if (o_cell==null) { o_cell=new List<string>(); o_name=new List<string>(); o_v=new List<string>(); o_style=new List<Hashtable>(); }
-                                    //[Setp4] -----------------------------------
                                     try {
                                         string hc=(string)h["cell"],hv=(string)h["value"];
                                         Hashtable hs=(Hashtable)h["style"];
@@ -1734,24 +1727,19 @@ namespace Report
 
         public bool ProcMakeExtensionDataConvert(string cell,string v,Hashtable style,int page,int n,int row,int col,out string o_v,out Hashtable o_style)
         {
-            //[Setp0] -----------------------------------
             bool flag=false;
             o_v=v;
             o_style=style;
             if (_vProcMakeExtensionLoad!=null) {
-                //[Setp1] -----------------------------------
                 Hashtable ht=new Hashtable();
                 foreach (string key in style.Keys) {
                     ht[key]=style[key];
                 }
                 try {
-                    //[Setp2] -----------------------------------
                     Hashtable h=_vProcMakeExtensionLoad.DataConvert(cell,v,ht,page,n,row,col);
                     if (h!=null) {
-                        //[Setp3] -----------------------------------
                         if (h.Contains("value")||h.Contains("style")) {
                             try {
-                                //[Setp4] -----------------------------------
                                 o_v=(string)h["value"];
                                 o_style=(Hashtable)h["style"];
                                 flag=true;

@@ -422,7 +422,7 @@ namespace Report
                         {
                             ExeConfigurationFileMap configFileMap = new ExeConfigurationFileMap();
                             configFileMap.ExeConfigFilename = fname;
-                            Configuration config = ConfigurationManager.OpenMappedExeConfiguration(configFileMap, ConfigurationUserLevel.None);
+                            ConfigurationManager.OpenMappedExeConfiguration(configFileMap, ConfigurationUserLevel.None);
                             init = false;
                         }
                         catch (Exception ex)
