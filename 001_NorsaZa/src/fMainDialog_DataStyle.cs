@@ -725,7 +725,7 @@ namespace Report
 					if (_fgSheet)
 					{
 						// シート・ファイル名
-						if (_o.GetSaveType() == 0)
+						if (_o.GetSaveType() == (int)Save_Type.Files)
 						{
 							gSheetName.Text = "ファイル名";
 						}
@@ -1661,7 +1661,7 @@ namespace Report
 		/// </summary>
 		private void iSheetName_KeyPress(object sender, KeyPressEventArgs e)
 		{
-			if (_o.GetSaveType() == 0)
+			if (_o.GetSaveType() == (int)Save_Type.Files)
 			{
 				// ファイル
 				if (e.KeyChar != (char)Keys.Back)
@@ -1691,7 +1691,7 @@ namespace Report
 		/// </summary>
 		private void iSheetName_MouseClick(object sender, MouseEventArgs e)
 		{
-			if (_o.GetSaveType() != 0)
+			if (_o.GetSaveType() != (int)Save_Type.Files)
 			{
 				// シートやパス
 				this.toolTip.Show("シート名の注意：\n"

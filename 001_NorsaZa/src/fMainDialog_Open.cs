@@ -822,7 +822,7 @@ namespace Report
 		)
 		{
 			string idir                  = "";
-			if (this.iSaveType.SelectedIndex == 0) {
+			if (this.iSaveType.SelectedIndex == (int)Save_Type.Files) {
 				idir                     = this.iSave.Text.Trim();
 				if (_o.GetDlgType()) {
 				using (Microsoft.WindowsAPICodePack.Dialogs.CommonOpenFileDialog o1 = new Microsoft.WindowsAPICodePack.Dialogs.CommonOpenFileDialog()) {
@@ -892,7 +892,7 @@ namespace Report
 			EventArgs e
 		)
 		{
-			if (this.iSaveType.SelectedIndex == 0) {
+			if (this.iSaveType.SelectedIndex == (int)Save_Type.Files) {
 				this.lSave.Text                        = "出力フォルダ";  /* 出力方法 */
 				this.iSave.Text                        = _vSaveDir;
 				/*2010-11-11 変更*/
@@ -992,7 +992,7 @@ namespace Report
 				}
 			}
 			if (iSavePDF.Checked == true) {
-			if (iSaveType.SelectedIndex == 0) {
+			if (iSaveType.SelectedIndex == (int)Save_Type.Files) {
 			    /* 別々のファイルに出力（*.xlsx に *.pdf）*/
 				int index = iSavePDF_OptionIndex();
 				/* 1ファイルで結合 */
@@ -1110,7 +1110,7 @@ namespace Report
 			bool sw2              = true;
 			bool sw3              = false;
 			Color color           = Color.Black;
-			if (this.iSaveType.SelectedIndex == 0) {
+			if (this.iSaveType.SelectedIndex == (int)Save_Type.Files) {
 			_vSaveDir             = this.iSave.Text.Trim();
 			if (_vSaveDir != "") {
 				if (System.IO.Directory.Exists(_vSaveDir)) {

@@ -848,11 +848,11 @@ namespace Report
 			int getSheetPrintAreaX2 = 0;
 			int getSheetPrintAreaY2 = 0;
 
-			if( this._o.GetSaveType() == 0 ){
+			if( this._o.GetSaveType() == (int)Save_Type.Files ){
 				saveflag = true;
 			}
 
-			if( this._o.GetSaveType() == 1 || this._o.GetSaveType() == 2 ){
+			if( this._o.GetSaveType() == (int)Save_Type.Sheets || this._o.GetSaveType() == (int)Save_Type.Excel ){
 
 				// テンプレートを元にワークシートを準備
 				if( backgroundWorker_DoWorkExcelOpen() )
@@ -860,7 +860,7 @@ namespace Report
 					saveflag = true;
 
 					// ページ設定取得
-					if( this._o.GetSaveType() == 2 ){
+					if( this._o.GetSaveType() == (int)Save_Type.Excel ){
 						this._oExcel.GetCellAddress(this._o.GetSaveRangeA(), out getSheetPrintAreaY, out getSheetPrintAreaX);
 						this._oExcel.GetCellAddress(this._o.GetSaveRangeB(), out getSheetPrintAreaY2, out getSheetPrintAreaX2);
 					}
@@ -884,10 +884,10 @@ namespace Report
 				// 出力形式
 				int	createExcelMax = 1;
 
-				if( this._o.GetSaveType() == 0 ){
+				if( this._o.GetSaveType() == (int)Save_Type.Files ){
 					createExcelMax = 1;
 
-				} else if( this._o.GetSaveType() == 1 || this._o.GetSaveType() == 2 ){
+				} else if( this._o.GetSaveType() == (int)Save_Type.Sheets || this._o.GetSaveType() == (int)Save_Type.Excel ){
 
 					createExcelMax = 2;
 				}
@@ -938,10 +938,10 @@ namespace Report
 
 					} else {
 						if( n == 0 ){
-							if( this._o.GetSaveType() == 1 ){
+							if( this._o.GetSaveType() == (int)Save_Type.Sheets ){
 								makeExcelSheets1 = true;
 
-							} else if( this._o.GetSaveType() == 2 ){
+							} else if( this._o.GetSaveType() == (int)Save_Type.Excel ){
 								makeExcelSheetsByRange = true;
 							}
 
@@ -1025,7 +1025,7 @@ namespace Report
 									}
 								}
 
-								if( this._o.GetSaveType() == 0 )
+								if( this._o.GetSaveType() == (int)Save_Type.Files )
 								{
 									worksheetName = this._oLog.Name(this._o.GetSave(), worksheetName);
 								}
@@ -1143,7 +1143,7 @@ namespace Report
 
 								if( saveAsPdf )
 								{
-										if( this._o.GetSaveType() == 1 )
+										if( this._o.GetSaveType() == (int)Save_Type.Sheets )
 										{
 											if( extentionMakeExcelSheetPageBreak > 0 ){
 												bool	makeSheetFlag = false;
@@ -1343,7 +1343,7 @@ namespace Report
 
 										}
 
-										if( this._o.GetSaveType() == 0 )
+										if( this._o.GetSaveType() == (int)Save_Type.Files )
 										{
 											if( backgroundWorker_DoWorkProcMakeExcelSave(this._o.GetSave() + "\\" + worksheetName + ".xlsx") ){
 												oExcelSheetsIndex.Add(oExcelSheets.Length);
@@ -1372,21 +1372,21 @@ namespace Report
 
 
 				// ページ範囲からExcelファイル作成
-				if( this._o.GetSaveType() == 2 )
+				if( this._o.GetSaveType() == (int)Save_Type.Excel )
 				{
 					int	rowids = this._o.ProcDataRowsExists() ? this._o.ProcDataRowsCount() : this.iData.Rows.Count;
 					this._oExcel.SetPrintPageBreak(new string[2]{this._o.GetSaveRangeA(), this._o.GetSaveRangeB()}, rowids);
 				}
 
 				// ファイル名を付けて保存
-				if( this._o.GetSaveType() != 0 )
+				if( this._o.GetSaveType() != (int)Save_Type.Files )
 				{
 					if( backgroundWorker_DoWorkProcMakeExcelSave(this._o.GetSave()) )
 					{
-						if( this._o.GetSaveType() == 1 ){
+						if( this._o.GetSaveType() == (int)Save_Type.Sheets ){
 							oExcelSheetsIndex.Add(oExcelSheets.Length - 1 + oExcelSheetsCreateCount);
 
-						} else if( this._o.GetSaveType() == 2 ){
+						} else if( this._o.GetSaveType() == (int)Save_Type.Excel ){
 							oExcelSheetsIndex.Add(oExcelSheets.Length);
 
 						}
@@ -1394,7 +1394,7 @@ namespace Report
 				}
 
 				// PDF変換、collect PDFの実行
-				if( this._o.GetSaveType() == 0 || this._o.GetSaveType() == 2 )
+				if( this._o.GetSaveType() == (int)Save_Type.Files || this._o.GetSaveType() == (int)Save_Type.Excel )
 				{
 					oExcelSheetsCreateCount = oExcelSheets.Length;
 				}
@@ -1459,7 +1459,7 @@ namespace Report
 			}
 
 			// PDF統合時、進捗に１stepを追加
-			if( this._o.GetSaveType() == 0 || this._o.GetSaveType() == 1 )
+			if( this._o.GetSaveType() == (int)Save_Type.Files || this._o.GetSaveType() == (int)Save_Type.Sheets )
 			{
 				countItemMax ++;
 			}
@@ -1542,13 +1542,13 @@ namespace Report
 										attachLocalDelete	= true;
 									}
 
-									if( this._o.GetSaveType() != 0 )
+									if( this._o.GetSaveType() != (int)Save_Type.Files )
 									{
 										attachLocalDelete	= true;
 										reportsSheetMerge	= true;
 									}
 
-									if( this._o.GetSaveType() == 1 || this._o.GetSaveType() == 2 )
+									if( this._o.GetSaveType() == (int)Save_Type.Sheets || this._o.GetSaveType() == (int)Save_Type.Excel )
 									{
 										attachUnitePDF		= false;
 										attachLocalDelete	= false;

@@ -208,7 +208,7 @@ namespace Report
         }
         public void SaveType()
         {
-            if (GetSaveType()==0)
+            if (GetSaveType()==(int)Save_Type.Files)
                 SetSave(GetSaveDir());
             else
                 SetSave(GetSaveFile());
@@ -584,7 +584,7 @@ namespace Report
         {
             bool flag=false;
             string result="";
-            if (GetSaveType()==0)
+            if (GetSaveType()==(int)Save_Type.Files)
                 result=GetSaveDir();
             else
                 result=Path.GetDirectoryName(GetSaveFile());
@@ -1634,7 +1634,7 @@ namespace Report
                 h["Save"]=GetSave();
                 //--
                 h["SaveType"]=GetSaveType().ToString();
-                if (GetSaveType()==2) {
+                if (GetSaveType()==(int)Save_Type.Excel) {
                     h["SaveRangeA"]=GetSaveRangeA();
                     h["SaveRangeB"]=GetSaveRangeB();
                     h["SaveRangeA_Row"]=vSaveRangeA_Row.ToString();
