@@ -1240,17 +1240,17 @@ namespace Report
             pixels = (int)((pixels / (dpi / STANDARD_DPI))+0.5);
 
             int nextCellSpace = pixels - (col2px(col + 1) - colOff / EMU_PER_PIXEL);
-            int overRenamePoint = colOff / EMU_PER_PIXEL + pixels;
+            int overRemainPoint = colOff / EMU_PER_PIXEL + pixels;
             int chkCol = col + 2;
 
             while (nextCellSpace >= 0)
             {
-                overRenamePoint = nextCellSpace;
+                overRemainPoint = nextCellSpace;
                 nextCellSpace -= col2px(chkCol++);
             }
 
             img.To.Column = chkCol - 2;
-            img.To.ColumnOff = overRenamePoint * EMU_PER_PIXEL;
+            img.To.ColumnOff = overRemainPoint * EMU_PER_PIXEL;
         }
         public string SetCellText(string v)
         {
@@ -1275,7 +1275,7 @@ namespace Report
         //
         public void SetPrintPageBreak(string[] area, int dataCount)
         {
-            int integer = int.Parse(Regex.Replace(area[1], "[^0-9]", "")) - int.Parse(Regex.Replace(area[0], "[^0-9]", "")) + 1;
+            int rangeRows = int.Parse(Regex.Replace(area[1], "[^0-9]", "")) - int.Parse(Regex.Replace(area[0], "[^0-9]", "")) + 1;
             int intRow = 0;
             int idxSheet = 0;
             if (_oSheet != null)
@@ -1294,7 +1294,7 @@ namespace Report
                         }
                         else
                         {
-                            intRow += integer;
+                            intRow += rangeRows;
                         }
 
                         _o.Workbook.Worksheets[idxSheet].Row(intRow).PageBreak = true;

@@ -915,11 +915,11 @@ namespace Report
 				oExcelSheets = excludes.ToArray();
 
 				// Excel拡張出力
-				int		extentionMakeExcelSheetPageBreak = 0;
+				int		extensionMakeExcelSheetPageBreak = 0;
 				if( this._o.ProcMakeExtension() )
 				{
 					this._o.ProcMakeExtensionEnv(getSheetPrintAreaY, getSheetPrintAreaX, getSheetPrintAreaY2, getSheetPrintAreaX2);
-					extentionMakeExcelSheetPageBreak = this._o.ProcMakeExtensionPageData();
+					extensionMakeExcelSheetPageBreak = this._o.ProcMakeExtensionPageData();
 
 				}
 
@@ -1048,15 +1048,15 @@ namespace Report
 								}
 								saveFileList.Add(worksheetName);
 
-								if( extentionMakeExcelSheetPageBreak > 0 ){
+								if( extensionMakeExcelSheetPageBreak > 0 ){
 									if( n == 0 ){
 
 										bool	makeSheetFlag = false;
 										if( pageData == 1 ){
 											makeSheetFlag = true;
 										} else {
-											if( !(pageData < extentionMakeExcelSheetPageBreak) ){
-												if( ((pageData - 1) % extentionMakeExcelSheetPageBreak) == 0 ){
+											if( !(pageData < extensionMakeExcelSheetPageBreak) ){
+												if( ((pageData - 1) % extensionMakeExcelSheetPageBreak) == 0 ){
 													makeSheetFlag = true;
 												}
 											}
@@ -1070,8 +1070,8 @@ namespace Report
 									}
 
 									if( pageData == 1 ){
-										int pageDataRest = pageDataMax % extentionMakeExcelSheetPageBreak;
-										pageDataMax = pageDataMax / extentionMakeExcelSheetPageBreak;
+										int pageDataRest = pageDataMax % extensionMakeExcelSheetPageBreak;
+										pageDataMax = pageDataMax / extensionMakeExcelSheetPageBreak;
 										if( pageDataRest != 0 ){
 											pageDataMax ++;
 										}
@@ -1145,13 +1145,13 @@ namespace Report
 								{
 										if( this._o.GetSaveType() == (int)Save_Type.Sheets )
 										{
-											if( extentionMakeExcelSheetPageBreak > 0 ){
+											if( extensionMakeExcelSheetPageBreak > 0 ){
 												bool	makeSheetFlag = false;
 												if( pageData == 1 ){
 													makeSheetFlag = true;
 												} else {
-													if( !(pageData < extentionMakeExcelSheetPageBreak) ){
-														if( ((pageData - 1) % extentionMakeExcelSheetPageBreak) == 0 ){
+													if( !(pageData < extensionMakeExcelSheetPageBreak) ){
+														if( ((pageData - 1) % extensionMakeExcelSheetPageBreak) == 0 ){
 															makeSheetFlag = true;
 														}
 													}
@@ -1180,12 +1180,12 @@ namespace Report
 
 										int		pageNumber = pageData;
 
-										if( extentionMakeExcelSheetPageBreak > 0 ){
+										if( extensionMakeExcelSheetPageBreak > 0 ){
 											pageNumber = 1;
 
 											if( !(j < 0 ) ){
-												pageNumber = (j+1) / extentionMakeExcelSheetPageBreak;
-												if( ((j+1) % extentionMakeExcelSheetPageBreak) != 0 ){
+												pageNumber = (j+1) / extensionMakeExcelSheetPageBreak;
+												if( ((j+1) % extensionMakeExcelSheetPageBreak) != 0 ){
 													pageNumber ++;
 												}
 											}
@@ -1247,9 +1247,9 @@ namespace Report
 												string	cell_name = header[m];
 
 												int		cell_row = j;
-												if( extentionMakeExcelSheetPageBreak > 0 ){
+												if( extensionMakeExcelSheetPageBreak > 0 ){
 													if( cell_row > 0 ){
-														cell_row = j % extentionMakeExcelSheetPageBreak;
+														cell_row = j % extensionMakeExcelSheetPageBreak;
 													}
 													if( cell_row > 0 ){
 														int		cell_name_x = 0;

@@ -1051,12 +1051,12 @@ namespace Report
             //[項目名][型][セル名]
             _d_Header=new DataTable();
         }
-        private bool DataCreate(string[] fpd)
+        private bool DataCreate(string[] fields)
         {
             bool flag=false;
 
-            if (fpd!=null) {
-                if (fpd.Length>0) {
+            if (fields!=null) {
+                if (fields.Length>0) {
                     flag=true;
                     //.................
                     DataCreate();
@@ -1065,7 +1065,7 @@ namespace Report
                     _d_Header.Columns.Add("型");      
                     _d_Header.Columns.Add("セル名");   
                     //.................
-                    _vData_NCol=fpd.Length;
+                    _vData_NCol=fields.Length;
                     _vData_NColUID=-1;
                     _vData_NColUSER=-1;
                     _vData_NColPOSITION_TYPE=-1;
@@ -1076,7 +1076,7 @@ namespace Report
                     _vData_NColRemove.Clear();
                     //
                     for (int n=0;n<_vData_NCol;n++) {
-                        string nn=fpd[n].ToLower();
+                        string nn=fields[n].ToLower();
                         if (_vOpenCSV_Rule) {
                             if (nn==("UID").ToLower()) {
                                 //出簡調：UIDを最初>>担当者，座標系，X座標，Y座標，更新日時，[写真1～写真N]
@@ -1121,7 +1121,7 @@ namespace Report
                             if (moved) continue;
                         }
                         //-------------
-                        if (!(DataSetCol(fpd[n].Trim()))) {
+                        if (!(DataSetCol(fields[n].Trim()))) {
                             flag=false;
                             break;
                         }
@@ -1362,33 +1362,33 @@ namespace Report
             return (flag);
         }
 
-        public bool DataSet(string[] fpd,int fpn)
+        public bool DataSet(string[] fields,int rowNo)
         {
             bool flag=true;
             bool flgx=true;
 
             if (GetOpenCSV_Format()==0) { //default.list
-                if (fpn==1) {
+                if (rowNo==1) {
                     //-------------
                     //最初にすべてを判断・作成する
                     //-------------
-                    flag=DataCreate(fpd);
+                    flag=DataCreate(fields);
                     flgx=false;
                 }
             } else if (GetOpenCSV_Format()==1||GetOpenCSV_Format()==2) {       // csv table
                 if (_d!=null) {
-                    if (fpn==1) flgx=false;
+                    if (rowNo==1) flgx=false;
                 }
             } else {
                 if (_d!=null) flag=false;
             }
 
-            if (flag&flgx) flag=DataSetProc(fpd,fpn);
+            if (flag&flgx) flag=DataSetProc(fields,rowNo);
 
             return (flag);
         }
 
-        public bool DataSetProc(string[] fpd,int fpn)
+        public bool DataSetProc(string[] fields,int rowNo)
         {
             bool flag=true;
             try {                    
@@ -1405,8 +1405,8 @@ namespace Report
                     string[] ss=new string[n];
                     //--
                     int n1=0;
-                    if (_vData_NColUID>=0&&_vData_NColUID<fpd.Length) { //出簡調：UIDが先頭にあれば[UIDを][配列の先頭に持ってくる]
-                        ss[n1]=fpd[_vData_NColUID];
+                    if (_vData_NColUID>=0&&_vData_NColUID<fields.Length) { //出簡調：UIDが先頭にあれば[UIDを][配列の先頭に持ってくる]
+                        ss[n1]=fields[_vData_NColUID];
                         n1++;
                     }
                     //出簡調：移動対象項目(初期化)
@@ -1420,7 +1420,7 @@ namespace Report
                     for (int nx0=0;nx0<_vData_NCol;nx0++,n2++) {
                         if (_vData_NColUID>=0) {
                             if (_vData_NColUID==nx0) {      //IDは続けない
-                                if (nx0<fpd.Length) s=fpd[nx0];
+                                if (nx0<fields.Length) s=fields[nx0];
                                 n2--;
                                 continue;
                             }
@@ -1446,7 +1446,7 @@ namespace Report
                         }
                         //---------------------
                         string sv="";
-                        if (nx0<fpd.Length) sv=fpd[nx0];
+                        if (nx0<fields.Length) sv=fields[nx0];
                         //---------------------
                         //出簡調：移動対象項目
                         if (xx!=-1) {
@@ -1521,7 +1521,7 @@ namespace Report
                 if (use) _oConfig.ConfigClose();
             } catch (Exception e) {
                 _oConfig.ConfigClose();
-                SysLog("[データ読込]["+fpn.ToString()+"行目]"+e.Message.Replace("\r","").Replace("\n",""));
+                SysLog("[データ読込]["+rowNo.ToString()+"行目]"+e.Message.Replace("\r","").Replace("\n",""));
             }
             return (flag);
         }

@@ -63,13 +63,13 @@ namespace Report {
 				} else {
 					_o.SetDlgType(true);
 				}
-				string sw = _xml.ConfigReader("ExcelDefaultRowHeight");
+				string rowHeight = _xml.ConfigReader("ExcelDefaultRowHeight");
                 string exeName;
                 try{
-                    if (sw.Trim() != "0")
+                    if (rowHeight.Trim() != "0")
                     {
-                        double ii = double.Parse(sw);
-                        if (ii > 0) _o.SetExcelDefaultRowHeight(ii);
+                        double height = double.Parse(rowHeight);
+                        if (height > 0) _o.SetExcelDefaultRowHeight(height);
                     }
                 }
                 catch (Exception)
